@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class InitializeSDK : MonoBehaviour {
+
+	public string HeyzapID;
+    public string AdmobInter;
+    public string AdmobBanner;
+    public string UnityID;
+    void Start()
+    {
+      HeyzapAds.start(HeyzapID,HeyzapAds.FLAG_NO_OPTIONS);
+      PlayerPrefs.SetString("AdmobInter", AdmobInter);
+      PlayerPrefs.SetString("AdmobBanner", AdmobBanner);
+      if (UnityEngine.Advertisements.Advertisement.isSupported)
+      {
+          UnityEngine.Advertisements.Advertisement.allowPrecache = true;
+          UnityEngine.Advertisements.Advertisement.Initialize(UnityID, false);
+      }
+      else
+      {
+          Debug.Log("Platform not supported for Unity ADs");
+      }
+    }
+    
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,995 @@
+using UnityEngine;
+
+// Token: 0x02000211 RID: 529
+public class MenuManager : MonoBehaviour
+{
+	// Token: 0x060005F2 RID: 1522 RVA: 0x0001E725 File Offset: 0x0001C925
+	private void Awake()
+	{
+	}
+
+	// Token: 0x060005F3 RID: 1523 RVA: 0x0018DCE8 File Offset: 0x0018BEE8
+	private void Start()
+	{
+		base.InvokeRepeating("missionBlinking", 0f, 0.3f);
+		PlayerPrefs.SetInt("PostScore", 1);
+		this.isMenu = true;
+		this.LevelIndex = 0;
+		this.guiSkin.customStyles[16].fontSize = Screen.width * 11 / 500;
+		if (PlayerPrefs.GetString("OnceInGame") == string.Empty)
+		{
+			PlayerPrefs.SetInt("EnergyValue", 5);
+			PlayerPrefs.SetInt("Sensitivity", 1);
+			PlayerPrefs.SetInt("Music", 1);
+			PlayerPrefs.SetInt("Sound", 1);
+			PlayerPrefs.SetInt("HealthPacks", 10);
+			PlayerPrefs.SetInt("AmmoPacks", 50);
+			PlayerPrefs.SetInt("Gold", 10);
+			PlayerPrefs.SetInt("Level1", 1);
+			PlayerPrefs.SetInt("Level2", 1);
+			PlayerPrefs.SetInt("Level3", 1);
+			PlayerPrefs.SetString("OnceInGame", "S");
+		}
+		else if (PlayerPrefs.GetInt("Music") == 1)
+		{
+			AudioListener.volume = 1f;
+		}
+		else
+		{
+			AudioListener.volume = 0f;
+		}
+		this.SW = (float)Screen.width;
+		this.SH = (float)Screen.height;
+	}
+
+	// Token: 0x060005F4 RID: 1524 RVA: 0x0018DE68 File Offset: 0x0018C068
+	private void Update()
+	{
+		if (Input.GetKeyDown(KeyCode.Escape))
+		{
+			this.isExit = true;
+			this.isMenu = false;
+			this.isSettings = false;
+			this.ishelp = false;
+		}
+		if (this.isEnergyRefillPrompt && Input.anyKeyDown)
+		{
+			this.isEnergyRefillPrompt = false;
+		}
+	}
+
+	// Token: 0x060005F5 RID: 1525 RVA: 0x0018DECC File Offset: 0x0018C0CC
+	private void OnGUI()
+	{
+		GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), this.background);
+		if (this.isMenu)
+		{
+			if (this.isStore || this.isEnergyRefill || this.isNoAmmoTex)
+			{
+				GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), this.blueTScreen);
+			}
+			GUI.DrawTexture(new Rect((float)(Screen.width * 0), (float)Screen.height * 0f, (float)(Screen.width * 1), (float)Screen.height * 0.1f), this.topBar);
+			if (!this.isStore && !this.isEnergyRefill)
+			{
+				GUI.DrawTexture(new Rect((float)(Screen.width * 0), (float)Screen.height * 0f, (float)(Screen.width * 1), (float)(Screen.height * 1)), this.selectionImage);
+			}
+			GUI.DrawTexture(new Rect((float)Screen.width * 0.655f, (float)Screen.height * 0.025f, (float)Screen.width * 0.14f, (float)Screen.height * 0.05f), this.goldAmount);
+			GUI.DrawTexture(new Rect((float)Screen.width * 0.8075f, (float)Screen.height * 0.025f, (float)Screen.width * 0.1375f, (float)Screen.height * 0.05f), this.cashAmount);
+			GUI.DrawTexture(new Rect((float)Screen.width * 0.3425f, (float)Screen.height * 0.025f, (float)Screen.width * 0.125f, (float)Screen.height * 0.05f), this.energytex);
+			for (int i = 0; i < PlayerPrefs.GetInt("EnergyValue"); i++)
+			{
+				GUI.DrawTexture(new Rect((float)Screen.width * (0.48f + (float)i * 0.015f), (float)Screen.height * 0.03875f, (float)Screen.width * 0.0125f, (float)Screen.height * 0.0225f), this.energyBars);
+			}
+			if (GUI.Button(new Rect((float)Screen.width * 0.57f, (float)Screen.height * 0.035f, (float)Screen.width * 0.06f, (float)Screen.height * 0.03f), string.Empty, this.guiSkin.customStyles[9]))
+			{
+				this.isEnergyRefill = true;
+				this.isStore = false;
+			}
+			GUI.Label(new Rect((float)Screen.width * 0.711f, (float)Screen.height * 0.0325f, (float)Screen.width * 0.03f, (float)Screen.height * 0.04f), string.Empty + PlayerPrefs.GetInt("Gold"), this.guiSkin.customStyles[16]);
+			GUI.Label(new Rect((float)Screen.width * 0.841f, (float)Screen.height * 0.0325f, (float)Screen.width * 0.03f, (float)Screen.height * 0.04f), string.Empty + PlayerPrefs.GetInt("Cash"), this.guiSkin.customStyles[16]);
+			if (GUI.Button(new Rect((float)Screen.width * 0.8f, (float)Screen.height * 0.9f, (float)Screen.width * 0.21f, (float)Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[0]))
+			{
+				if (PlayerPrefs.GetInt("EnergyValue") > 0)
+				{
+					if (PlayerPrefs.GetInt("AmmoPacks") >= 20)
+					{
+						if (this.LevelIndex > 0)
+						{
+							this.Load();
+							Application.LoadLevel(this.LevelIndex);
+							PlayerPrefs.SetInt("EnergyValue", PlayerPrefs.GetInt("EnergyValue") - 1);
+						}
+						else
+						{
+							this.Load();
+							for (int j = 0; j < 15; j++)
+							{
+								if (PlayerPrefs.GetInt("Level" + j) == 1)
+								{
+									Application.LoadLevel(j);
+									break;
+								}
+							}
+							PlayerPrefs.SetInt("EnergyValue", PlayerPrefs.GetInt("EnergyValue") - 1);
+						}
+					}
+					else
+					{
+						this.isNoAmmoTex = true;
+					}
+				}
+				else
+				{
+					this.isEnergyRefillPrompt = true;
+				}
+			}
+			if (!this.isStore)
+			{
+				if (GUI.Button(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.9f, (float)Screen.width * 0.21f, (float)Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[1]))
+				{
+					this.isStore = true;
+					this.isEnergyRefill = false;
+					this.isSettings = false;
+				}
+			}
+			if (GUI.Button(new Rect((float)Screen.width * 0.2f, (float)Screen.height * 0.9f, (float)Screen.width * 0.21f, (float)Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[2]))
+			{
+				Application.OpenURL("https://play.google.com/store/apps/developer?id=ExampleStudio");
+			}
+			if (GUI.Button(new Rect(0f, (float)Screen.height * 0.9f, (float)Screen.width * 0.21f, (float)Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[3]))
+			{
+				Application.OpenURL("http://www.facebook.com/sharer.php?u='https://play.google.com/store/apps/details?id=com.example.sniper");
+			}
+			if (GUI.Button(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.9f, (float)Screen.width * 0.21f, (float)Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[4]))
+			{
+				this.isSettings = true;
+				this.isStore = false;
+				this.isEnergyRefill = false;
+				this.isMenu = false;
+			}
+			if (!this.isStore && !this.isEnergyRefill)
+			{
+				if (PlayerPrefs.GetInt("Level1") == 0)
+				{
+					if (GUI.Button(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.2f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
+					{
+					}
+				}
+				else if (PlayerPrefs.GetInt("Level1") == 1)
+				{
+					if (this.missionblink)
+					{
+						if (GUI.Button(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.2f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
+						{
+							this.LevelIndex = 1;
+						}
+					}
+					else if (GUI.Button(new Rect((float)Screen.width * 0.3975f, (float)Screen.height * 0.1975f, (float)Screen.width * 0.035f, (float)Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
+					{
+						this.LevelIndex = 1;
+					}
+				}
+				else if (GUI.Button(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.2f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
+				{
+					this.LevelIndex = 1;
+				}
+				if (PlayerPrefs.GetInt("Level2") == 0)
+				{
+					if (GUI.Button(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.2f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
+					{
+					}
+				}
+				else if (PlayerPrefs.GetInt("Level2") == 1)
+				{
+					if (this.missionblink)
+					{
+						if (GUI.Button(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.2f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
+						{
+							this.LevelIndex = 2;
+						}
+					}
+					else if (GUI.Button(new Rect((float)Screen.width * 0.5975f, (float)Screen.height * 0.1975f, (float)Screen.width * 0.035f, (float)Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
+					{
+						this.LevelIndex = 2;
+					}
+				}
+				else if (GUI.Button(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.2f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
+				{
+					this.LevelIndex = 2;
+				}
+				if (PlayerPrefs.GetInt("Level3") == 0)
+				{
+					if (GUI.Button(new Rect((float)Screen.width * 0.275f, (float)Screen.height * 0.375f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
+					{
+					}
+				}
+				else if (PlayerPrefs.GetInt("Level3") == 1)
+				{
+					if (this.missionblink)
+					{
+						if (GUI.Button(new Rect((float)Screen.width * 0.275f, (float)Screen.height * 0.375f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
+						{
+							this.LevelIndex = 3;
+						}
+					}
+					else if (GUI.Button(new Rect((float)Screen.width * 0.2725f, (float)Screen.height * 0.3725f, (float)Screen.width * 0.035f, (float)Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
+					{
+						this.LevelIndex = 3;
+					}
+				}
+				else if (GUI.Button(new Rect((float)Screen.width * 0.275f, (float)Screen.height * 0.375f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
+				{
+					this.LevelIndex = 3;
+				}
+				if (PlayerPrefs.GetInt("Level4") == 0)
+				{
+					if (GUI.Button(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.6f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
+					{
+					}
+				}
+				else if (PlayerPrefs.GetInt("Level4") == 1)
+				{
+					if (this.missionblink)
+					{
+						if (GUI.Button(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.6f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
+						{
+							this.LevelIndex = 4;
+						}
+					}
+					else if (GUI.Button(new Rect((float)Screen.width * 0.3975f, (float)Screen.height * 0.5975f, (float)Screen.width * 0.035f, (float)Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
+					{
+						this.LevelIndex = 4;
+					}
+				}
+				else if (GUI.Button(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.6f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
+				{
+					this.LevelIndex = 4;
+				}
+				if (PlayerPrefs.GetInt("Level5") == 0)
+				{
+					if (GUI.Button(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.8f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
+					{
+					}
+				}
+				else if (PlayerPrefs.GetInt("Level5") == 1)
+				{
+					if (this.missionblink)
+					{
+						if (GUI.Button(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.8f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
+						{
+							this.LevelIndex = 5;
+						}
+					}
+					else if (GUI.Button(new Rect((float)Screen.width * 0.3975f, (float)Screen.height * 0.7975f, (float)Screen.width * 0.035f, (float)Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
+					{
+						this.LevelIndex = 5;
+					}
+				}
+				else if (GUI.Button(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.8f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
+				{
+					this.LevelIndex = 5;
+				}
+				if (PlayerPrefs.GetInt("Level6") == 0)
+				{
+					if (GUI.Button(new Rect((float)Screen.width * 0.725f, (float)Screen.height * 0.4f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
+					{
+					}
+				}
+				else if (PlayerPrefs.GetInt("Level6") == 1)
+				{
+					if (this.missionblink)
+					{
+						if (GUI.Button(new Rect((float)Screen.width * 0.725f, (float)Screen.height * 0.4f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
+						{
+							this.LevelIndex = 6;
+						}
+					}
+					else if (GUI.Button(new Rect((float)Screen.width * 0.7225f, (float)Screen.height * 0.3975f, (float)Screen.width * 0.035f, (float)Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
+					{
+						this.LevelIndex = 6;
+					}
+				}
+				else if (GUI.Button(new Rect((float)Screen.width * 0.725f, (float)Screen.height * 0.4f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
+				{
+					this.LevelIndex = 6;
+				}
+				if (PlayerPrefs.GetInt("Level7") == 0)
+				{
+					if (GUI.Button(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.5f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
+					{
+					}
+				}
+				else if (PlayerPrefs.GetInt("Level7") == 1)
+				{
+					if (this.missionblink)
+					{
+						if (GUI.Button(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.5f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
+						{
+							this.LevelIndex = 7;
+						}
+					}
+					else if (GUI.Button(new Rect((float)Screen.width * 0.5975f, (float)Screen.height * 0.4975f, (float)Screen.width * 0.035f, (float)Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
+					{
+						this.LevelIndex = 7;
+					}
+				}
+				else if (GUI.Button(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.5f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
+				{
+					this.LevelIndex = 7;
+				}
+				if (PlayerPrefs.GetInt("Level8") == 0)
+				{
+					if (GUI.Button(new Rect((float)Screen.width * 0.65f, (float)Screen.height * 0.6f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
+					{
+					}
+				}
+				else if (PlayerPrefs.GetInt("Level8") == 1)
+				{
+					if (this.missionblink)
+					{
+						if (GUI.Button(new Rect((float)Screen.width * 0.65f, (float)Screen.height * 0.6f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
+						{
+							this.LevelIndex = 8;
+						}
+					}
+					else if (GUI.Button(new Rect((float)Screen.width * 0.6475f, (float)Screen.height * 0.5975f, (float)Screen.width * 0.035f, (float)Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
+					{
+						this.LevelIndex = 8;
+					}
+				}
+				else if (GUI.Button(new Rect((float)Screen.width * 0.65f, (float)Screen.height * 0.6f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
+				{
+					this.LevelIndex = 8;
+				}
+				if (PlayerPrefs.GetInt("Level9") == 0)
+				{
+					if (GUI.Button(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.3f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
+					{
+					}
+				}
+				else if (PlayerPrefs.GetInt("Level9") == 1)
+				{
+					if (this.missionblink)
+					{
+						if (GUI.Button(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.3f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
+						{
+							this.LevelIndex = 9;
+						}
+					}
+					else if (GUI.Button(new Rect((float)Screen.width * 0.2975f, (float)Screen.height * 0.2975f, (float)Screen.width * 0.035f, (float)Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
+					{
+						this.LevelIndex = 9;
+					}
+				}
+				else if (GUI.Button(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.3f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
+				{
+					this.LevelIndex = 9;
+				}
+				if (PlayerPrefs.GetInt("Level10") == 0)
+				{
+					if (GUI.Button(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.8f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
+					{
+					}
+				}
+				else if (PlayerPrefs.GetInt("Level10") == 1)
+				{
+					if (this.missionblink)
+					{
+						if (GUI.Button(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.8f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
+						{
+							this.LevelIndex = 10;
+						}
+					}
+					else if (GUI.Button(new Rect((float)Screen.width * 0.2975f, (float)Screen.height * 0.7975f, (float)Screen.width * 0.035f, (float)Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
+					{
+						this.LevelIndex = 10;
+					}
+				}
+				else if (GUI.Button(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.8f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
+				{
+					this.LevelIndex = 10;
+				}
+				if (PlayerPrefs.GetInt("Level11") == 0)
+				{
+					if (GUI.Button(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.6f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
+					{
+					}
+				}
+				else if (PlayerPrefs.GetInt("Level11") == 1)
+				{
+					if (this.missionblink)
+					{
+						if (GUI.Button(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.6f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
+						{
+							this.LevelIndex = 11;
+						}
+					}
+					else if (GUI.Button(new Rect((float)Screen.width * 0.2975f, (float)Screen.height * 0.5975f, (float)Screen.width * 0.035f, (float)Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
+					{
+						this.LevelIndex = 11;
+					}
+				}
+				else if (GUI.Button(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.6f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
+				{
+					this.LevelIndex = 11;
+				}
+				if (PlayerPrefs.GetInt("Level12") == 0)
+				{
+					if (GUI.Button(new Rect((float)Screen.width * 0.55f, (float)Screen.height * 0.4f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
+					{
+					}
+				}
+				else if (PlayerPrefs.GetInt("Level12") == 1)
+				{
+					if (this.missionblink)
+					{
+						if (GUI.Button(new Rect((float)Screen.width * 0.55f, (float)Screen.height * 0.4f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
+						{
+							this.LevelIndex = 12;
+						}
+					}
+					else if (GUI.Button(new Rect((float)Screen.width * 0.5475f, (float)Screen.height * 0.3975f, (float)Screen.width * 0.035f, (float)Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
+					{
+						this.LevelIndex = 12;
+					}
+				}
+				else if (GUI.Button(new Rect((float)Screen.width * 0.55f, (float)Screen.height * 0.4f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
+				{
+					this.LevelIndex = 12;
+				}
+				if (PlayerPrefs.GetInt("Level13") == 0)
+				{
+					if (GUI.Button(new Rect((float)Screen.width * 0.7f, (float)Screen.height * 0.25f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
+					{
+					}
+				}
+				else if (PlayerPrefs.GetInt("Level13") == 1)
+				{
+					if (this.missionblink)
+					{
+						if (GUI.Button(new Rect((float)Screen.width * 0.7f, (float)Screen.height * 0.25f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
+						{
+							this.LevelIndex = 13;
+						}
+					}
+					else if (GUI.Button(new Rect((float)Screen.width * 0.6975f, (float)Screen.height * 0.2475f, (float)Screen.width * 0.035f, (float)Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
+					{
+						this.LevelIndex = 13;
+					}
+				}
+				else if (GUI.Button(new Rect((float)Screen.width * 0.7f, (float)Screen.height * 0.25f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
+				{
+					this.LevelIndex = 13;
+				}
+				if (PlayerPrefs.GetInt("Level14") == 0)
+				{
+					if (GUI.Button(new Rect((float)Screen.width * 0.525f, (float)Screen.height * 0.3f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
+					{
+					}
+				}
+				else if (PlayerPrefs.GetInt("Level14") == 1)
+				{
+					if (this.missionblink)
+					{
+						if (GUI.Button(new Rect((float)Screen.width * 0.525f, (float)Screen.height * 0.3f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
+						{
+							this.LevelIndex = 14;
+						}
+					}
+					else if (GUI.Button(new Rect((float)Screen.width * 0.5225f, (float)Screen.height * 0.2975f, (float)Screen.width * 0.035f, (float)Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
+					{
+						this.LevelIndex = 14;
+					}
+				}
+				else if (GUI.Button(new Rect((float)Screen.width * 0.525f, (float)Screen.height * 0.3f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
+				{
+					this.LevelIndex = 14;
+				}
+				if (PlayerPrefs.GetInt("Level15") == 0)
+				{
+					if (GUI.Button(new Rect((float)Screen.width * 0.35f, (float)Screen.height * 0.3f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
+					{
+					}
+				}
+				else if (PlayerPrefs.GetInt("Level15") == 1)
+				{
+					if (this.missionblink)
+					{
+						if (GUI.Button(new Rect((float)Screen.width * 0.35f, (float)Screen.height * 0.3f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
+						{
+							this.LevelIndex = 15;
+						}
+					}
+					else if (GUI.Button(new Rect((float)Screen.width * 0.3475f, (float)Screen.height * 0.2975f, (float)Screen.width * 0.035f, (float)Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
+					{
+						this.LevelIndex = 15;
+					}
+				}
+				else if (GUI.Button(new Rect((float)Screen.width * 0.35f, (float)Screen.height * 0.3f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
+				{
+					this.LevelIndex = 15;
+				}
+				GUI.DrawTexture(new Rect((float)(Screen.width * 0), (float)Screen.height * 0.25f, (float)Screen.width * 0.3f, (float)Screen.height * 0.15f), this.greenDescription);
+				GUI.DrawTexture(new Rect((float)(Screen.width * 0), (float)Screen.height * 0.45f, (float)Screen.width * 0.3f, (float)Screen.height * 0.15f), this.yellowDescription);
+				if (this.LevelIndex > 0)
+				{
+					GUI.DrawTexture(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.1f, (float)Screen.width * 0.4f, (float)Screen.height * 0.8f), this.missionBackground);
+					GUI.DrawTexture(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.4f, (float)Screen.width * 0.4f, (float)Screen.height * 0.2f), this.missions[this.LevelIndex - 1]);
+					if (GUI.Button(new Rect((float)Screen.width - (float)Screen.width * (float)this.closeButton.width * 0.001f, (float)Screen.height * 0.1f, (float)Screen.width * (float)this.closeButton.width * 0.001f, (float)Screen.height * (float)this.closeButton.height * 0.0017f), this.closeButton, this.guiSkin.customStyles[24]))
+					{
+						this.LevelIndex = 0;
+					}
+				}
+			}
+			if (this.isNoAmmoTex)
+			{
+				GUI.DrawTexture(new Rect((float)Screen.width * 0.2f, (float)Screen.height * 0.2f, (float)Screen.width * 0.6f, (float)Screen.height * 0.6f), this.notEnoughAmmoBG);
+				if (GUI.Button(new Rect((float)Screen.width * 0.625f, (float)Screen.height * 0.65f, (float)Screen.width * 0.12f, (float)Screen.height * 0.05f), string.Empty, this.guiSkin.customStyles[26]))
+				{
+					this.isNoAmmoTex = false;
+					this.isStore = true;
+					this.selectionIndex = 1;
+				}
+				if (GUI.Button(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.65f, (float)Screen.width * 0.12f, (float)Screen.height * 0.05f), string.Empty, this.guiSkin.customStyles[25]))
+				{
+					if (this.LevelIndex > 0)
+					{
+						this.Load();
+						Application.LoadLevel(this.LevelIndex);
+						PlayerPrefs.SetInt("EnergyValue", PlayerPrefs.GetInt("EnergyValue") - 1);
+					}
+					else
+					{
+						this.Load();
+						for (int k = 0; k < 10; k++)
+						{
+							if (PlayerPrefs.GetInt("Level" + k) == 1)
+							{
+								Application.LoadLevel(k);
+								break;
+							}
+						}
+						PlayerPrefs.SetInt("EnergyValue", PlayerPrefs.GetInt("EnergyValue") - 1);
+					}
+				}
+			}
+			if (this.isStore)
+			{
+				if (GUI.Button(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.9f, (float)Screen.width * 0.21f, (float)Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[12]))
+				{
+					this.isStore = false;
+					this.isMenu = true;
+				}
+				if (this.selectionIndex > 0 && GUI.Button(new Rect(this.SW * 0.05f, this.SH * 0.15f, this.SW * 0.06f, this.SW * 0.06f), string.Empty, this.guiSkin.customStyles[13]))
+				{
+					this.selectionIndex--;
+				}
+				if (this.selectionIndex < 2 && GUI.Button(new Rect(this.SW * 0.9f, this.SH * 0.15f, this.SW * 0.06f, this.SW * 0.06f), string.Empty, this.guiSkin.customStyles[22]))
+				{
+					this.selectionIndex++;
+				}
+				if (this.selectionIndex == 0)
+				{
+					GUI.DrawTexture(new Rect((float)Screen.width * 0.125f, (float)Screen.height * 0.2f, (float)Screen.width * 0.75f, (float)Screen.height * 0.6f), this.healthBg);
+					GUI.Label(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.125f, (float)Screen.width * 0.03f, (float)Screen.height * 0.04f), "Health Packs: " + PlayerPrefs.GetInt("HealthPacks"), this.guiSkin.customStyles[16]);
+					if (GUI.Button(new Rect((float)Screen.width * 0.1255f, (float)Screen.height * 0.26f, (float)Screen.width * 0.235f, (float)Screen.height * 0.235f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect((float)Screen.width * 0.2859f, (float)Screen.height * 0.445f, (float)Screen.width * 0.08f, (float)Screen.height * 0.05f), string.Empty, this.storeguiSkin.customStyles[6]))
+					{
+						if (PlayerPrefs.GetInt("Gold") >= this.healthbuyvalue[0])
+						{
+							PlayerPrefs.SetInt("HealthPacks", PlayerPrefs.GetInt("HealthPacks") + 1);
+							PlayerPrefs.SetInt("Gold", PlayerPrefs.GetInt("Gold") - this.healthbuyvalue[0]);
+						}
+					}
+					if (GUI.Button(new Rect((float)Screen.width * 0.3775f, (float)Screen.height * 0.26f, (float)Screen.width * 0.235f, (float)Screen.height * 0.235f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect((float)Screen.width * 0.535f, (float)Screen.height * 0.445f, (float)Screen.width * 0.08f, (float)Screen.height * 0.05f), string.Empty, this.storeguiSkin.customStyles[7]))
+					{
+						if (PlayerPrefs.GetInt("Gold") >= this.healthbuyvalue[1])
+						{
+							PlayerPrefs.SetInt("HealthPacks", PlayerPrefs.GetInt("HealthPacks") + 2);
+							PlayerPrefs.SetInt("Gold", PlayerPrefs.GetInt("Gold") - this.healthbuyvalue[1]);
+						}
+					}
+					if (GUI.Button(new Rect((float)Screen.width * 0.635f, (float)Screen.height * 0.26f, (float)Screen.width * 0.235f, (float)Screen.height * 0.235f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect((float)Screen.width * 0.795f, (float)Screen.height * 0.445f, (float)Screen.width * 0.08f, (float)Screen.height * 0.05f), string.Empty, this.storeguiSkin.customStyles[8]))
+					{
+						if (PlayerPrefs.GetInt("Gold") >= this.healthbuyvalue[2])
+						{
+							PlayerPrefs.SetInt("HealthPacks", PlayerPrefs.GetInt("HealthPacks") + 5);
+							PlayerPrefs.SetInt("Gold", PlayerPrefs.GetInt("Gold") - this.healthbuyvalue[2]);
+						}
+					}
+					if (GUI.Button(new Rect((float)Screen.width * 0.125f, (float)Screen.height * 0.56f, (float)Screen.width * 0.235f, (float)Screen.height * 0.235f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect((float)Screen.width * 0.2859f, (float)Screen.height * 0.75f, (float)Screen.width * 0.08f, (float)Screen.height * 0.05f), string.Empty, this.storeguiSkin.customStyles[9]))
+					{
+						if (PlayerPrefs.GetInt("Gold") >= this.healthbuyvalue[3])
+						{
+							PlayerPrefs.SetInt("HealthPacks", PlayerPrefs.GetInt("HealthPacks") + 10);
+							PlayerPrefs.SetInt("Gold", PlayerPrefs.GetInt("Gold") - this.healthbuyvalue[3]);
+						}
+					}
+					if (GUI.Button(new Rect((float)Screen.width * 0.3775f, (float)Screen.height * 0.56f, (float)Screen.width * 0.235f, (float)Screen.height * 0.235f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect((float)Screen.width * 0.535f, (float)Screen.height * 0.75f, (float)Screen.width * 0.08f, (float)Screen.height * 0.05f), string.Empty, this.storeguiSkin.customStyles[10]))
+					{
+						if (PlayerPrefs.GetInt("Gold") >= this.healthbuyvalue[4])
+						{
+							PlayerPrefs.SetInt("HealthPacks", PlayerPrefs.GetInt("HealthPacks") + 15);
+							PlayerPrefs.SetInt("Gold", PlayerPrefs.GetInt("Gold") - this.healthbuyvalue[4]);
+						}
+					}
+					if (GUI.Button(new Rect((float)Screen.width * 0.635f, (float)Screen.height * 0.56f, (float)Screen.width * 0.235f, (float)Screen.height * 0.235f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect((float)Screen.width * 0.795f, (float)Screen.height * 0.75f, (float)Screen.width * 0.08f, (float)Screen.height * 0.05f), string.Empty, this.storeguiSkin.customStyles[11]))
+					{
+						if (PlayerPrefs.GetInt("Gold") >= this.healthbuyvalue[5])
+						{
+							PlayerPrefs.SetInt("HealthPacks", PlayerPrefs.GetInt("HealthPacks") + 20);
+							PlayerPrefs.SetInt("Gold", PlayerPrefs.GetInt("Gold") - this.healthbuyvalue[5]);
+						}
+					}
+				}
+				if (this.selectionIndex == 1)
+				{
+					GUI.DrawTexture(new Rect((float)Screen.width * 0.125f, (float)Screen.height * 0.2f, (float)Screen.width * 0.75f, (float)Screen.height * 0.6f), this.AmmoBg);
+					GUI.Label(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.125f, (float)Screen.width * 0.03f, (float)Screen.height * 0.04f), "Ammo (Bullets): " + PlayerPrefs.GetInt("AmmoPacks"), this.guiSkin.customStyles[16]);
+					if (GUI.Button(new Rect((float)Screen.width * 0.1255f, (float)Screen.height * 0.26f, (float)Screen.width * 0.235f, (float)Screen.height * 0.235f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect((float)Screen.width * 0.2859f, (float)Screen.height * 0.445f, (float)Screen.width * 0.08f, (float)Screen.height * 0.05f), string.Empty, this.storeguiSkin.customStyles[0]))
+					{
+						if (PlayerPrefs.GetInt("Gold") >= this.ammobuyvalue[0])
+						{
+							PlayerPrefs.SetInt("AmmoPacks", PlayerPrefs.GetInt("AmmoPacks") + 30);
+							PlayerPrefs.SetInt("Gold", PlayerPrefs.GetInt("Gold") - this.ammobuyvalue[0]);
+						}
+					}
+					if (GUI.Button(new Rect((float)Screen.width * 0.3775f, (float)Screen.height * 0.26f, (float)Screen.width * 0.235f, (float)Screen.height * 0.235f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect((float)Screen.width * 0.535f, (float)Screen.height * 0.445f, (float)Screen.width * 0.08f, (float)Screen.height * 0.05f), string.Empty, this.storeguiSkin.customStyles[1]))
+					{
+						if (PlayerPrefs.GetInt("Gold") >= this.ammobuyvalue[1])
+						{
+							PlayerPrefs.SetInt("AmmoPacks", PlayerPrefs.GetInt("AmmoPacks") + 60);
+							PlayerPrefs.SetInt("Gold", PlayerPrefs.GetInt("Gold") - this.ammobuyvalue[1]);
+						}
+					}
+					if (GUI.Button(new Rect((float)Screen.width * 0.635f, (float)Screen.height * 0.26f, (float)Screen.width * 0.235f, (float)Screen.height * 0.235f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect((float)Screen.width * 0.795f, (float)Screen.height * 0.445f, (float)Screen.width * 0.08f, (float)Screen.height * 0.05f), string.Empty, this.storeguiSkin.customStyles[2]))
+					{
+						if (PlayerPrefs.GetInt("Gold") >= this.ammobuyvalue[2])
+						{
+							PlayerPrefs.SetInt("AmmoPacks", PlayerPrefs.GetInt("AmmoPacks") + 100);
+							PlayerPrefs.SetInt("Gold", PlayerPrefs.GetInt("Gold") - this.ammobuyvalue[2]);
+						}
+					}
+					if (GUI.Button(new Rect((float)Screen.width * 0.1255f, (float)Screen.height * 0.56f, (float)Screen.width * 0.235f, (float)Screen.height * 0.235f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect((float)Screen.width * 0.2859f, (float)Screen.height * 0.75f, (float)Screen.width * 0.08f, (float)Screen.height * 0.05f), string.Empty, this.storeguiSkin.customStyles[3]))
+					{
+						if (PlayerPrefs.GetInt("Gold") >= this.ammobuyvalue[3])
+						{
+							PlayerPrefs.SetInt("AmmoPacks", PlayerPrefs.GetInt("AmmoPacks") + 120);
+							PlayerPrefs.SetInt("Gold", PlayerPrefs.GetInt("Gold") - this.ammobuyvalue[3]);
+						}
+					}
+					if (GUI.Button(new Rect((float)Screen.width * 0.3775f, (float)Screen.height * 0.56f, (float)Screen.width * 0.235f, (float)Screen.height * 0.235f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect((float)Screen.width * 0.535f, (float)Screen.height * 0.75f, (float)Screen.width * 0.08f, (float)Screen.height * 0.05f), string.Empty, this.storeguiSkin.customStyles[4]))
+					{
+						if (PlayerPrefs.GetInt("Gold") >= this.ammobuyvalue[4])
+						{
+							PlayerPrefs.SetInt("AmmoPacks", PlayerPrefs.GetInt("AmmoPacks") + 150);
+							PlayerPrefs.SetInt("Gold", PlayerPrefs.GetInt("Gold") - this.ammobuyvalue[4]);
+						}
+					}
+					if (GUI.Button(new Rect((float)Screen.width * 0.635f, (float)Screen.height * 0.56f, (float)Screen.width * 0.235f, (float)Screen.height * 0.235f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect((float)Screen.width * 0.795f, (float)Screen.height * 0.75f, (float)Screen.width * 0.08f, (float)Screen.height * 0.05f), string.Empty, this.storeguiSkin.customStyles[5]))
+					{
+						if (PlayerPrefs.GetInt("Gold") >= this.ammobuyvalue[5])
+						{
+							PlayerPrefs.SetInt("AmmoPacks", PlayerPrefs.GetInt("AmmoPacks") + 200);
+							PlayerPrefs.SetInt("Gold", PlayerPrefs.GetInt("Gold") - this.ammobuyvalue[5]);
+						}
+					}
+				}
+				if (this.selectionIndex == 2)
+				{
+					GUI.DrawTexture(new Rect((float)Screen.width * 0.1f, (float)Screen.height * 0.35f, (float)Screen.width * 0.8f, (float)Screen.height * 0.3f), this.goldconversionBg);
+					if (GUI.Button(new Rect((float)Screen.width * 0.1f, (float)Screen.height * 0.35f, (float)Screen.width * 0.25f, (float)Screen.height * 0.3f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect((float)Screen.width * 0.2565f, (float)Screen.height * 0.5785f, (float)Screen.width * 0.1f, (float)Screen.height * 0.07f), string.Empty, this.storeguiSkin.customStyles[12]))
+					{
+						if (PlayerPrefs.GetInt("Cash") >= 100)
+						{
+							PlayerPrefs.SetInt("Gold", PlayerPrefs.GetInt("Gold") + 1);
+							PlayerPrefs.SetInt("Cash", PlayerPrefs.GetInt("Cash") - 100);
+						}
+					}
+					if (GUI.Button(new Rect((float)Screen.width * 0.37f, (float)Screen.height * 0.35f, (float)Screen.width * 0.25f, (float)Screen.height * 0.3f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect((float)Screen.width * 0.5225f, (float)Screen.height * 0.5785f, (float)Screen.width * 0.1f, (float)Screen.height * 0.07f), string.Empty, this.storeguiSkin.customStyles[13]))
+					{
+						if (PlayerPrefs.GetInt("Cash") >= 300)
+						{
+							PlayerPrefs.SetInt("Gold", PlayerPrefs.GetInt("Gold") + 5);
+							PlayerPrefs.SetInt("Cash", PlayerPrefs.GetInt("Cash") - 300);
+						}
+					}
+					if (GUI.Button(new Rect((float)Screen.width * 0.645f, (float)Screen.height * 0.35f, (float)Screen.width * 0.25f, (float)Screen.height * 0.3f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect((float)Screen.width * 0.8f, (float)Screen.height * 0.5785f, (float)Screen.width * 0.1f, (float)Screen.height * 0.07f), string.Empty, this.storeguiSkin.customStyles[14]))
+					{
+						if (PlayerPrefs.GetInt("Cash") >= 500)
+						{
+							PlayerPrefs.SetInt("Gold", PlayerPrefs.GetInt("Gold") + 10);
+							PlayerPrefs.SetInt("Cash", PlayerPrefs.GetInt("Cash") - 500);
+						}
+					}
+				}
+				if (GUI.Button(new Rect((float)Screen.width * 0.02f, (float)Screen.height * 0.01f, (float)Screen.height * 0.07f, (float)Screen.height * 0.07f), string.Empty, this.guiSkin.customStyles[13]))
+				{
+					this.isStore = false;
+					this.isMenu = true;
+					this.selectionIndex = 0;
+				}
+			}
+		}
+		if (this.isEnergyRefillPrompt)
+		{
+			GUI.DrawTexture(new Rect((float)Screen.width * 0.5f - (float)Screen.width * 0.001f * (float)this.refillEnergyTex.width / 2f, (float)Screen.height * 0.5f - (float)Screen.height * 0.0017f * (float)this.refillEnergyTex.height / 2f, (float)Screen.width * 0.001f * (float)this.refillEnergyTex.width, (float)Screen.height * 0.0017f * (float)this.refillEnergyTex.height), this.refillEnergyTex);
+		}
+		if (this.isEnergyRefill)
+		{
+			GUI.DrawTexture(new Rect((float)Screen.width * 0.2f, (float)Screen.height * 0.2f, (float)Screen.width * 0.6f, (float)Screen.height * 0.6f), this.energyBg);
+			GUI.DrawTexture(new Rect((float)Screen.width * 0.675f, (float)Screen.height * 0.485f, (float)Screen.height * 0.12f, (float)Screen.height * 0.05f), this.energyBuyValue);
+			if (GUI.Button(new Rect((float)Screen.width * 0.65f, (float)Screen.height * 0.65f, (float)Screen.width * 0.125f, (float)Screen.height * 0.04f), string.Empty, this.guiSkin.customStyles[14]) && PlayerPrefs.GetInt("Gold") >= 2 && PlayerPrefs.GetInt("EnergyValue") < 5)
+			{
+				PlayerPrefs.SetInt("EnergyValue", PlayerPrefs.GetInt("EnergyValue") + 1);
+				PlayerPrefs.SetInt("Gold", PlayerPrefs.GetInt("Gold") - 2);
+			}
+			if (GUI.Button(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.65f, (float)Screen.width * 0.125f, (float)Screen.height * 0.04f), string.Empty, this.guiSkin.customStyles[15]))
+			{
+				this.isEnergyRefill = false;
+				this.isMenu = true;
+			}
+		}
+		if (this.isSettings)
+		{
+			GUI.DrawTexture(new Rect((float)Screen.width * 0f, (float)Screen.height * 0f, (float)Screen.width * 1f, (float)Screen.height * 1f), this.blueTScreen);
+			GUI.DrawTexture(new Rect((float)Screen.width * 0.2f, (float)Screen.height * 0.2f, (float)Screen.width * 0.6f, (float)Screen.height * 0.6f), this.settingsbg);
+			GUI.DrawTexture(new Rect((float)Screen.width * 0.22f, (float)Screen.height * 0.35f, (float)Screen.width * 0.09f, (float)Screen.height * 0.03f), this.soundbg);
+			GUI.DrawTexture(new Rect((float)Screen.width * 0.42f, (float)Screen.height * 0.35f, (float)Screen.width * 0.14f, (float)Screen.height * 0.03f), this.sensitivitybg);
+			GUI.DrawTexture(new Rect((float)Screen.width * 0.65f, (float)Screen.height * 0.35f, (float)Screen.width * 0.09f, (float)Screen.height * 0.03f), this.musicbg);
+			if (PlayerPrefs.GetInt("Sound") == 1)
+			{
+				GUI.DrawTexture(new Rect((float)Screen.width * 0.21f, (float)Screen.height * 0.41f, (float)Screen.width * 0.05f, (float)Screen.height * 0.05f), this.buttonbg);
+			}
+			else
+			{
+				GUI.DrawTexture(new Rect((float)Screen.width * 0.27f, (float)Screen.height * 0.41f, (float)Screen.width * 0.05f, (float)Screen.height * 0.05f), this.buttonbg);
+			}
+			if (GUI.Button(new Rect((float)Screen.width * 0.28f, (float)Screen.height * 0.42f, (float)Screen.width * 0.03f, (float)Screen.height * 0.03f), string.Empty, this.guiSkin.customStyles[18]))
+			{
+				PlayerPrefs.SetInt("Sound", 0);
+				PlayerPrefs.Save();
+			}
+			if (GUI.Button(new Rect((float)Screen.width * 0.22f, (float)Screen.height * 0.42f, (float)Screen.width * 0.03f, (float)Screen.height * 0.03f), string.Empty, this.guiSkin.customStyles[17]))
+			{
+				PlayerPrefs.SetInt("Sound", 1);
+				PlayerPrefs.Save();
+			}
+			if (PlayerPrefs.GetInt("Music") == 1)
+			{
+				GUI.DrawTexture(new Rect((float)Screen.width * 0.64f, (float)Screen.height * 0.41f, (float)Screen.width * 0.05f, (float)Screen.height * 0.05f), this.buttonbg);
+			}
+			else
+			{
+				GUI.DrawTexture(new Rect((float)Screen.width * 0.71f, (float)Screen.height * 0.41f, (float)Screen.width * 0.05f, (float)Screen.height * 0.05f), this.buttonbg);
+			}
+			if (GUI.Button(new Rect((float)Screen.width * 0.72f, (float)Screen.height * 0.42f, (float)Screen.width * 0.03f, (float)Screen.height * 0.03f), string.Empty, this.guiSkin.customStyles[18]))
+			{
+				PlayerPrefs.SetInt("Music", 0);
+				AudioListener.volume = 0f;
+				PlayerPrefs.Save();
+			}
+			if (GUI.Button(new Rect((float)Screen.width * 0.65f, (float)Screen.height * 0.42f, (float)Screen.width * 0.03f, (float)Screen.height * 0.03f), string.Empty, this.guiSkin.customStyles[17]))
+			{
+				PlayerPrefs.SetInt("Music", 1);
+				AudioListener.volume = 1f;
+				PlayerPrefs.Save();
+			}
+			if (PlayerPrefs.GetInt("Sensitivity") == 0)
+			{
+				GUI.DrawTexture(new Rect((float)Screen.width * 0.39f, (float)Screen.height * 0.41f, (float)Screen.width * 0.05f, (float)Screen.height * 0.05f), this.buttonbg);
+			}
+			else if (PlayerPrefs.GetInt("Sensitivity") == 1)
+			{
+				GUI.DrawTexture(new Rect((float)Screen.width * 0.465f, (float)Screen.height * 0.41f, (float)Screen.width * 0.05f, (float)Screen.height * 0.05f), this.buttonbg);
+			}
+			else
+			{
+				GUI.DrawTexture(new Rect((float)Screen.width * 0.54f, (float)Screen.height * 0.41f, (float)Screen.width * 0.05f, (float)Screen.height * 0.05f), this.buttonbg);
+			}
+			if (GUI.Button(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.42f, (float)Screen.width * 0.03f, (float)Screen.height * 0.03f), string.Empty, this.guiSkin.customStyles[19]))
+			{
+				PlayerPrefs.SetInt("Sensitivity", 0);
+			}
+			if (GUI.Button(new Rect((float)Screen.width * 0.475f, (float)Screen.height * 0.42f, (float)Screen.width * 0.03f, (float)Screen.height * 0.03f), string.Empty, this.guiSkin.customStyles[20]))
+			{
+				PlayerPrefs.SetInt("Sensitivity", 1);
+			}
+			if (GUI.Button(new Rect((float)Screen.width * 0.55f, (float)Screen.height * 0.42f, (float)Screen.width * 0.03f, (float)Screen.height * 0.03f), string.Empty, this.guiSkin.customStyles[21]))
+			{
+				PlayerPrefs.SetInt("Sensitivity", 2);
+			}
+			if (GUI.Button(new Rect((float)Screen.width * 0.65f, (float)Screen.height * 0.65f, (float)Screen.width * 0.12f, (float)Screen.height * 0.05f), string.Empty, this.guiSkin.customStyles[15]))
+			{
+				this.isSettings = false;
+				this.isMenu = true;
+			}
+		}
+		if (this.ishelp)
+		{
+			GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), this.helpImage);
+			if (Input.anyKey)
+			{
+				this.ishelp = false;
+				this.isMenu = true;
+			}
+		}
+		if (this.isExit)
+		{
+			GUI.DrawTexture(new Rect((float)Screen.width * 0f, (float)Screen.height * 0f, (float)Screen.width * 1f, (float)Screen.height * 1f), this.blueTScreen);
+			GUI.DrawTexture(new Rect((float)Screen.width * 0.2f, (float)Screen.height * 0.2f, (float)Screen.width * 0.6f, (float)Screen.height * 0.6f), this.exitbg);
+			if (GUI.Button(new Rect((float)Screen.width * 0.625f, (float)Screen.height * 0.65f, (float)Screen.width * 0.12f, (float)Screen.height * 0.05f), string.Empty, this.guiSkin.customStyles[10]))
+			{
+				Application.Quit();
+				PlayerPrefs.SetInt("Authenticated", 0);
+				PlayerPrefs.SetInt("A", 0);
+			}
+			if (GUI.Button(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.65f, (float)Screen.width * 0.12f, (float)Screen.height * 0.05f), string.Empty, this.guiSkin.customStyles[11]))
+			{
+				this.isExit = false;
+				this.isMenu = true;
+			}
+		}
+	}
+
+	// Token: 0x060005F6 RID: 1526 RVA: 0x00199E7D File Offset: 0x0019807D
+	private void Load()
+	{
+		Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.Large);
+	}
+
+	// Token: 0x060005F7 RID: 1527 RVA: 0x00199E8F File Offset: 0x0019808F
+	private void missionBlinking()
+	{
+		this.missionblink = !this.missionblink;
+	}
+
+	// Token: 0x0400162C RID: 5676
+	public AudioSource music;
+
+	// Token: 0x0400162D RID: 5677
+	public Texture background;
+
+	// Token: 0x0400162E RID: 5678
+	public Texture exitbg;
+
+	// Token: 0x0400162F RID: 5679
+	public Texture settingsbg;
+
+	// Token: 0x04001630 RID: 5680
+	public Texture helpImage;
+
+	// Token: 0x04001631 RID: 5681
+	public Texture selectionImage;
+
+	// Token: 0x04001632 RID: 5682
+	public Texture greenDescription;
+
+	// Token: 0x04001633 RID: 5683
+	public Texture yellowDescription;
+
+	// Token: 0x04001634 RID: 5684
+	public Texture topBar;
+
+	// Token: 0x04001635 RID: 5685
+	public Texture goldAmount;
+
+	// Token: 0x04001636 RID: 5686
+	public Texture cashAmount;
+
+	// Token: 0x04001637 RID: 5687
+	public Texture energytex;
+
+	// Token: 0x04001638 RID: 5688
+	public Texture energyBars;
+
+	// Token: 0x04001639 RID: 5689
+	public Texture blueTScreen;
+
+	// Token: 0x0400163A RID: 5690
+	public Texture energyBg;
+
+	// Token: 0x0400163B RID: 5691
+	public Texture energyBuyValue;
+
+	// Token: 0x0400163C RID: 5692
+	public Texture healthBg;
+
+	// Token: 0x0400163D RID: 5693
+	public Texture AmmoBg;
+
+	// Token: 0x0400163E RID: 5694
+	public Texture goldconversionBg;
+
+	// Token: 0x0400163F RID: 5695
+	public Texture upgradeValue;
+
+	// Token: 0x04001640 RID: 5696
+	public Texture[] missions;
+
+	// Token: 0x04001641 RID: 5697
+	public Texture missionBackground;
+
+	// Token: 0x04001642 RID: 5698
+	public string CompanyMoreAppLink;
+
+	// Token: 0x04001643 RID: 5699
+	public string BunddleIDShareLink;
+
+	// Token: 0x04001644 RID: 5700
+	[HideInInspector]
+	public bool isMenu;
+
+	// Token: 0x04001645 RID: 5701
+	[HideInInspector]
+	public bool isSettings;
+
+	// Token: 0x04001646 RID: 5702
+	[HideInInspector]
+	public bool ishelp;
+
+	// Token: 0x04001647 RID: 5703
+	[HideInInspector]
+	public bool isExit;
+
+	// Token: 0x04001648 RID: 5704
+	[HideInInspector]
+	public bool isStore;
+
+	// Token: 0x04001649 RID: 5705
+	[HideInInspector]
+	public bool isEnergyRefill;
+
+	// Token: 0x0400164A RID: 5706
+	public Texture refillEnergyTex;
+
+	// Token: 0x0400164B RID: 5707
+	private float SW;
+
+	// Token: 0x0400164C RID: 5708
+	private float SH;
+
+	// Token: 0x0400164D RID: 5709
+	public GUISkin guiSkin;
+
+	// Token: 0x0400164E RID: 5710
+	public GUISkin storeguiSkin;
+
+	// Token: 0x0400164F RID: 5711
+	public Texture musicbg;
+
+	// Token: 0x04001650 RID: 5712
+	public Texture soundbg;
+
+	// Token: 0x04001651 RID: 5713
+	public Texture sensitivitybg;
+
+	// Token: 0x04001652 RID: 5714
+	public Texture buttonbg;
+
+	// Token: 0x04001653 RID: 5715
+	public Texture closeButton;
+
+	// Token: 0x04001654 RID: 5716
+	public int[] healthbuyvalue;
+
+	// Token: 0x04001655 RID: 5717
+	public int[] ammobuyvalue;
+
+	// Token: 0x04001656 RID: 5718
+	private int LevelIndex;
+
+	// Token: 0x04001659 RID: 5721
+	private int selectionIndex;
+
+	// Token: 0x0400165A RID: 5722
+	private bool isEnergyRefillPrompt;
+
+	// Token: 0x0400165B RID: 5723
+	private bool missionblink;
+
+	// Token: 0x0400165C RID: 5724
+	public Texture notEnoughAmmoBG;
+
+	// Token: 0x0400165E RID: 5726
+	private bool isNoAmmoTex;
+}

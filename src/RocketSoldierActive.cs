@@ -1,0 +1,28 @@
+/*
+ * Once FPSInputController.attack is true, every frame enables RocketSoldierAI and disables
+ * patrolling on this soldier.
+ */
+using UnityEngine;
+
+public class RocketSoldierActive : MonoBehaviour
+{
+
+	// Use this for initialization
+	void Start ()
+	{
+	
+	}
+	public PatrolBehavior PatrolBehaviorVar;
+	public RocketSoldierAI TestingAI_stand_var;
+	// Update is called once per frame
+	void Update ()
+	{
+	if(FPSInputController.attack)
+		{
+			Debug.Log("Activated");
+
+			TestingAI_stand_var.enabled=true;
+				PatrolBehaviorVar.enabled=false;
+		}
+	}
+}
