@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class ActivationCodeHitDown : MonoBehaviour {
 
-	public PatrolBehavior PatrolBehaviorVar;
+	public Enemy PatrolBehaviorVar;
 	
 	public MarineTroopHitDownToRun TestingAI_stand_var;
 	

@@ -16,8 +16,8 @@ public class Hit_Body1 : AS_BulletHiter {
 		count ++;
 		
 		
-		if (RootObject.GetComponent<Status1> ()) {
-			RootObject.GetComponent<Status1> ().ApplyDamage (25, bullet.transform.forward * Random.Range (50, 150), Random.Range (0, 2));
+		if (RootObject.GetComponent<StatusSniper> ()) {
+			RootObject.GetComponent<StatusSniper> ().ApplyDamage (25, bullet.transform.forward * Random.Range (50, 150), Random.Range (0, 2));
 		}
 
 			AddAudio (hit.point);

@@ -1,6 +1,6 @@
 /*
- * Once FPSInputController.attack is true, every frame enables RocketSoldierAI and disables
- * patrolling on this soldier.
+ * Once FPSInputController.attack is true, every frame enables the shooting AI
+ * (MarineTroopHitDownToRun) and disables the patrol (Enemy) on this soldier.
  */
 using UnityEngine;
 
@@ -12,8 +12,8 @@ public class RocketSoldierActive : MonoBehaviour
 	{
 	
 	}
-	public PatrolBehavior PatrolBehaviorVar;
-	public RocketSoldierAI TestingAI_stand_var;
+	public Enemy PatrolBehaviorVar;
+	public MarineTroopHitDownToRun TestingAI_stand_var;
 	// Update is called once per frame
 	void Update ()
 	{

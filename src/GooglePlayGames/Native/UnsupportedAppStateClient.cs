@@ -5,7 +5,6 @@
  */
 using System;
 using GooglePlayGames.BasicApi;
-using GooglePlayGames.BasicApi.SavedGame;
 using GooglePlayGames.OurUtils;
 
 namespace GooglePlayGames.Native

@@ -1,0 +1,25 @@
+/*
+ * Reads the look axes, scaled by TouchSensMult, and hands them to FPSController. TouchSensMult
+ * starts from the saved Sensitivity: 0, 1 and 2 give 0.025, 0.05 and 0.075, the values of the
+ * pause menu. attack turns true with the player's first shot, and slider while the scope is
+ * zoomed; each level starts with both false.
+ */
+using UnityEngine;
+
+public class FPSInputController : MonoBehaviour {
+	public static bool attack;
+	public static bool slider;
+	public static float TouchSensMult = 0.05f;
+	FPSController controller;
+
+	void Awake () {
+		attack = false;
+		slider = false;
+		TouchSensMult = 0.025f * (Mathf.Clamp(PlayerPrefs.GetInt("Sensitivity"), 0, 2) + 1);
+		controller = GetComponent<FPSController>();
+	}
+
+	void Update () {
+		controller.Look(new Vector2(Input.GetAxis("Mouse X"), Input.GetAxis("Mouse Y")) * TouchSensMult);
+	}
+}
