@@ -29,7 +29,7 @@ public class EnemyRocketBullet : MonoBehaviour {
 		}
 		
 		
-		else if(collision.gameObject.tag == "Terrain" || collision.gameObject.tag == "untagged"){
+		else if(collision.gameObject.tag == "Terrain" || collision.gameObject.tag == "Untagged"){
 			
 			bullet.gameObject.SetActive(false);
 			GameObject explosion = Instantiate(prefebExplosion, transform.position, transform.rotation) as GameObject;

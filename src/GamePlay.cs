@@ -272,7 +272,7 @@ public class GamePlay : MonoBehaviour {
 			AudioListener.volume = 1;
 			isPause = false;
 			Screen.showCursor = false; 
-			Time.timeScale = 0;
+			Time.timeScale = 1;
 			fpsController.enabled = true ;
 			fpsInputController.enabled = true;
 			gunHandle.enabled = true;

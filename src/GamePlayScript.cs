@@ -366,7 +366,7 @@ public class GamePlayScript : MonoBehaviour {
 			}
 			
 			// Display sound options for ON or OFF
-			if (PlayerPrefs.GetInt ("SoundOn") == 1) 
+			if (PlayerPrefs.GetInt ("Sound") == 1) 
 			{
 					
 				GUI.DrawTexture (new Rect(soundTexWidthPos, pauseOptionsHeightPos - onTexHeight *0.33f, onTexWidth * 1.8f, onTexHeight * 1.5f), selectedTex);
@@ -376,7 +376,7 @@ public class GamePlayScript : MonoBehaviour {
 
 					cameraShifter.GetComponent<HeadShot>().soundStatus(false);
 					
-					PlayerPrefs.SetInt("SoundOn", 0);
+					PlayerPrefs.SetInt("Sound", 0);
 				}
 					
 			} 
@@ -387,7 +387,7 @@ public class GamePlayScript : MonoBehaviour {
 
 					cameraShifter.GetComponent<HeadShot>().soundStatus(true);
 
-					PlayerPrefs.SetInt("SoundOn", 1);
+					PlayerPrefs.SetInt("Sound", 1);
 
 				}
 				
@@ -592,7 +592,7 @@ public class GamePlayScript : MonoBehaviour {
 				{
 					PlayerPrefs.SetInt("Pause",1);
 				}
-				Application.LoadLevel (Application.loadedLevel);
+				Application.LoadLevel (Application.loadedLevel + 1);
 				
 			}
 			

@@ -104,7 +104,7 @@ public class Store : MonoBehaviour
 								}
 								if (GUI.Button (new Rect (SW * 0.4f, SH * .75f, SW * .2f, SH * .1f), "Buy " + healthCount [selectionIndex] + " HealthPacks for " + healthpacksPrice [selectionIndex])) {
 										if (PlayerPrefs.GetInt ("Cash") >= healthpacksPrice [selectionIndex]) {
-												PlayerPrefs.SetInt ("Health", PlayerPrefs.GetInt ("Health") + healthCount [selectionIndex]);
+												PlayerPrefs.SetInt ("HealthPacks", PlayerPrefs.GetInt ("HealthPacks") + healthCount [selectionIndex]);
 												PlayerPrefs.SetInt ("Cash", PlayerPrefs.GetInt ("Cash") - healthpacksPrice [selectionIndex]);
 										} else {
 												Debug.Log ("Not Sufficient Amount");

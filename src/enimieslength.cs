@@ -83,8 +83,7 @@ public class enimieslength : MonoBehaviour
 			if (Application.loadedLevel == 3) {
 				Invoke ("Complete1", 0.9f);
 				PlayerPrefs.SetInt ("Level3", 1);
-				// Level 3 has its own flag and button style, and its first button stores the next
-				// level number but reloads the current scene.
+				// Level 3 has its own flag and button style.
 				if (complete1) {
 					GUI.DrawTexture (new Rect (0, 0, Screen.width, Screen.height), flevelClear);
 					if (GUI.Button (new Rect ((Screen.width) * 0.28f, (Screen.height) * 0.62f, (Screen.width) * 0.18f, (Screen.height) * 0.08f), string.Empty, guiSkin.customStyles [6])) {
@@ -94,7 +93,7 @@ public class enimieslength : MonoBehaviour
 						isHideCrossOver = false;
 						PlayerPrefs.SetInt ("CurrentLevel", Application.loadedLevel+1);
 						Debug.Log("Advance to level "+PlayerPrefs.GetInt ("CurrentLevel")+" from level "+Application.loadedLevel);
-						Application.LoadLevel (Application.loadedLevel);
+						Application.LoadLevel (Application.loadedLevel + 1);
 			
 					}
 					if (GUI.Button (new Rect ((Screen.width) * 0.55f, (Screen.height) * 0.62f, (Screen.width) * 0.18f, (Screen.height) * 0.08f), string.Empty, guiSkin.customStyles [1])) {
