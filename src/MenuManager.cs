@@ -102,7 +102,7 @@ public class MenuManager : MonoBehaviour
 						else
 						{
 							this.Load();
-							for (int j = 0; j < 15; j++)
+							for (int j = 0; j <= 15; j++)
 							{
 								if (PlayerPrefs.GetInt("Level" + j) == 1)
 								{
@@ -541,7 +541,7 @@ public class MenuManager : MonoBehaviour
 					else
 					{
 						this.Load();
-						for (int k = 0; k < 10; k++)
+						for (int k = 0; k <= 15; k++)
 						{
 							if (PlayerPrefs.GetInt("Level" + k) == 1)
 							{

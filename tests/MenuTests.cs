@@ -122,6 +122,25 @@ public class MenuTests
 		Play.Click("play anyway");
 		Assert.Equal((1, 0), (Application.loadedLevel, Play.Pref("EnergyValue")));
 	}
+	static void Opened(int level, int ammo)
+	{
+		PlayerPrefs.SetString("OnceInGame", "S");
+		PlayerPrefs.SetInt("EnergyValue", 5);
+		PlayerPrefs.SetInt("AmmoPacks", ammo);
+		for (int i = 1; i < level; i++) PlayerPrefs.SetInt("Level" + i, 2);
+		PlayerPrefs.SetInt("Level" + level, 1);
+	}
+	[Fact]
+	public void PlayFindsTheFirstOpenLevelUpTo15()
+	{
+		Play.Scene(0, () => Opened(15, 50));
+		Play.Click("play");
+		Assert.Equal(15, Application.loadedLevel);
+		Play.Scene(0, () => Opened(12, 5));
+		Tap("play");
+		Play.Click("play anyway");
+		Assert.Equal((12, 4), (Application.loadedLevel, Play.Pref("EnergyValue")));
+	}
 	[Fact]
 	public void EnergyRefill()
 	{
