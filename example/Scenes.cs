@@ -196,9 +196,10 @@ public static class Scenes
 		gui.AddComponent<FollowEnemy>().tex = Tex("marker");
 		gui.AddComponent<CaptureScreenShots>();
 
-		GameObject explosion = Prefab(Make("Explosion", Vector3.zero));
+		GameObject explosion = Make("Explosion", Vector3.zero);
 		explosion.AddComponent<DetachChildrenAndDestroy>();
 		Make("Smoke", Vector3.zero, explosion);
+		Prefab(explosion);
 		GameObject soldierBullet = Prefab(Make("SoldierBullet", Vector3.zero));
 		Box(soldierBullet, new Vector3(0.1f, 0.1f, 0.1f));
 		soldierBullet.AddComponent<Rigidbody>();

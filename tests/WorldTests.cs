@@ -17,7 +17,6 @@ public class WorldTests
 		Random.seed = 3;
 		Play.Scene(1, () =>
 		{
-			if (Find("Smoke") is GameObject smoke) Engine.Prefab(smoke);
 			PlayerPrefs.SetInt("AmmoPacks", 50);
 			setup?.Invoke();
 		});
