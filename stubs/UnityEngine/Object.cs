@@ -20,13 +20,16 @@ namespace UnityEngine
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
 		public override bool Equals(object other) { return other is Object o ? this == o : other == null && IsNull(this); }
 		public override int GetHashCode() { return base.GetHashCode(); }
-		public override string ToString() { return name; }
 
 		public static Object Instantiate(Object original) { return Engine.Copy(original, null, null); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Engine.Copy(original, position, rotation); }
 		public static void Destroy(Object obj) { Engine.Destroy(obj, 0); }
 		public static void Destroy(Object obj, float t) { Engine.Destroy(obj, t); }
-		public static Object FindObjectOfType(Type type) { return Engine.Components(type, true).Find(c => true); }
+		public static Object FindObjectOfType(Type type)
+		{
+			List<Component> found = Engine.Components(type, true);
+			return found.Count > 0 ? found[0] : null;
+		}
 	}
 
 	public sealed class GameObject : Object
