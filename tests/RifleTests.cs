@@ -71,6 +71,22 @@ public class RifleTests
 	}
 
 	[Fact]
+	public void Paused()
+	{
+		Level();
+		Gun gun = Play.Get<Gun>("Gun1");
+		Transform player = Play.Get<FPSController>("Player").transform;
+		Play.Key(KeyCode.Escape);
+		Engine.Axis("Mouse X", 100);
+		Play.Key(KeyCode.Space);
+		Assert.True(gun.Clip == 5 && !GameObject.Find("Bullet(Clone)") && player.eulerAngles.y == 0);
+		Play.Click("resume");
+		Engine.Axis("Mouse X", 100);
+		Play.Key(KeyCode.Space);
+		Assert.True(gun.Clip == 4 && player.eulerAngles.y > 0);
+	}
+
+	[Fact]
 	public void Fire()
 	{
 		Level(() => PlayerPrefs.SetInt("AmmoPacks", 7));
