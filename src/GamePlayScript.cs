@@ -650,7 +650,7 @@ public class GamePlayScript : MonoBehaviour {
 			{
 				if(displayHealth)
 				{
-					if(GUI.Button (new Rect (healthPackWidthPos, healthPackHeightPos , healthPackWidth, healthPackHeight), HealthPacks, pauseMenuSkin.customStyles [0]))
+					if(GUI.Button (new Rect (healthPackWidthPos, healthPackHeightPos , healthPackWidth, healthPackHeight), HealthPacks, pauseMenuSkin.customStyles [0]) || Input.GetKeyDown(KeyCode.H))
 					{
 						useHealthPack = false;
 						
@@ -680,7 +680,7 @@ public class GamePlayScript : MonoBehaviour {
 				else
 				{
 					// Invisible Health Pack button while the icon is blinked off
-					if(GUI.Button (new Rect (healthPackWidthPos, healthPackHeightPos , healthPackWidth, healthPackHeight), string.Empty, pauseMenuSkin.customStyles [0]))
+					if(GUI.Button (new Rect (healthPackWidthPos, healthPackHeightPos , healthPackWidth, healthPackHeight), string.Empty, pauseMenuSkin.customStyles [0]) || Input.GetKeyDown(KeyCode.H))
 					{
 						useHealthPack = false;
 						

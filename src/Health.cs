@@ -50,7 +50,7 @@ public class Health : MonoBehaviour
 		Vector2 wts = Camera.main.WorldToScreenPoint (HeadPos);
 		print (tisekato);
 		left = wts.x;
-		top = wts.y;
+		top = Screen.height - wts.y;
 	}
 	
     void OnGUI()

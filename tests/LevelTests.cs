@@ -102,6 +102,9 @@ public class LevelTests
 		Engine.Frames(30);
 		Assert.Equal(shown, Play.Shows("HealthPacks"));
 		Assert.Single(Engine.Log, l => l.EndsWith("plays breathing"));
+		PlayerPrefs.SetInt("HealthPacks", 1);
+		Play.Key(KeyCode.H);
+		Assert.Equal(633, g.PlayerHealth);
 	}
 
 	[Fact]

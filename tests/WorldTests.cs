@@ -296,6 +296,7 @@ public class WorldTests
 		Engine.Frame();
 		Rect r = Engine.Gui.Single(g => g.Image == "clockFG").Rect;
 		Assert.Equal(640, r.x, 1);
+		Assert.Equal(235.3f, r.y, 1);
 		Assert.Equal(131.57f, r.width, 1);
 		Health.playerHealth = 50;
 		Engine.Frame();
