@@ -185,7 +185,7 @@ public static class Scenes
 		AS_ActionCamera action = actionCamera.AddComponent<AS_ActionCamera>();
 		action.ActionPresets = new AS_ActionPreset[] { actionCamera.AddComponent<AP_BulletFollowPreset>(), actionCamera.AddComponent<AP_FastHit>(),
 			actionCamera.AddComponent<AP_HitSlowPreset>(), actionCamera.AddComponent<AP_SlowHitPreset>() };
-		GameObject bossCamera = Make("BossCamera", new Vector3(0, 5, 30));
+		GameObject bossCamera = Make("BossCamera", new Vector3(0, 5, 30), null, "MainCamera");
 		bossCamera.AddComponent<Camera>().enabled = false;
 
 		GameObject gui = Make("GUIManager", Vector3.zero);
@@ -215,14 +215,16 @@ public static class Scenes
 			Soldier("Soldier1", new Vector3(0, 0, 40), new Vector3(0, 0, 36), false, deadBody, soldierBullet),
 			Soldier("Soldier2", new Vector3(-15, 0, 45), new Vector3(-10, 0, 38), true, deadBody, soldierBullet),
 			Soldier("Soldier3", new Vector3(15, 0, 50), new Vector3(10, 0, 42), true, deadBody, soldierBullet) };
+		foreach (GameObject soldier in soldiers) soldier.GetComponent<MarineTroopHitDownToRun>().PlayerForHealth = player;
 
 		GameObject bossBody = Prefab(Make("BossDeadBody", Vector3.zero));
 		bossBody.AddComponent<playBossDeathClip>();
-		GameObject boss = Prefab(Soldier("Boss", new Vector3(0, 0, 60), new Vector3(0, 0, 50), false, bossBody, soldierBullet));
+		GameObject boss = Soldier("Boss", new Vector3(0, 0, 60), new Vector3(0, 0, 50), false, bossBody, soldierBullet);
 		boss.GetComponent<ActivationCodeHitDown>().manuallyActivated = true;
 		GameObject indicator = Make("BossIndicator", new Vector3(0, 2.2f, 0), boss);
 		indicator.AddComponent<Renderer>();
 		indicator.AddComponent<HealthBarScript>();
+		Prefab(boss);
 		EnemyActivationScriptLevelOne wave = Make("BossWave", Vector3.zero).AddComponent<EnemyActivationScriptLevelOne>();
 		wave.levelEnemies = soldiers;
 		wave.enemyInstTransforms = new[] { Make("BossSpawn", new Vector3(0, 0, 70)).transform };

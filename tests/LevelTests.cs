@@ -324,8 +324,10 @@ public class LevelTests
 	public void BossWave()
 	{
 		GamePlayScript g = Level(1);
+		Play.Key(KeyCode.A);
 		EnemyActivationScriptLevelOne w = Play.Get<EnemyActivationScriptLevelOne>("BossWave");
 		Camera boss = w.bossEntryCamera, main = w.mainPlayerCamera;
+		Assert.Null(GameObject.Find("BossIndicator"));
 		foreach (string s in new[] { "Soldier1", "Soldier2", "Soldier3" }) GameObject.Destroy(GameObject.Find(s));
 		Engine.Frame();
 		Engine.Frame(5f);
@@ -340,6 +342,7 @@ public class LevelTests
 		Engine.Frame(1f);
 		Assert.Equal(50, b.transform.position.z, 1);
 		Assert.True(b.GetComponent<MarineTroopHitDownToRun>().enabled);
+		Assert.False(Play.Logged("exception"));
 		GameObject.Destroy(b);
 		Engine.Frame();
 		Engine.Frame(2.5f);

@@ -31,7 +31,6 @@ public class WorldTests
 		s.GetComponent<ActivationCodeHitDown>().enabled = false;
 		MarineTroopHitDownToRun ai = s.GetComponent<MarineTroopHitDownToRun>();
 		ai.enabled = true;
-		ai.PlayerForHealth = Find("Player");
 		return s;
 	}
 
