@@ -620,7 +620,7 @@ public class GamePlayScript : MonoBehaviour {
 			if(!useHealthPack) // not using Health Pack
 			{
 				// Health Pack button function
-				if(GUI.Button (new Rect (healthPackWidthPos, healthPackHeightPos , healthPackWidth, healthPackHeight), HealthPacks, pauseMenuSkin.customStyles [0]) || Input.GetKeyDown(KeyCode.H))
+				if(GUI.Button (new Rect (healthPackWidthPos, healthPackHeightPos , healthPackWidth, healthPackHeight), HealthPacks, pauseMenuSkin.customStyles [0]) || (Input.GetKeyDown(KeyCode.H) && Event.current.type == EventType.Repaint))
 				{
 					useHealthPack = false;
 					
@@ -650,7 +650,7 @@ public class GamePlayScript : MonoBehaviour {
 			{
 				if(displayHealth)
 				{
-					if(GUI.Button (new Rect (healthPackWidthPos, healthPackHeightPos , healthPackWidth, healthPackHeight), HealthPacks, pauseMenuSkin.customStyles [0]) || Input.GetKeyDown(KeyCode.H))
+					if(GUI.Button (new Rect (healthPackWidthPos, healthPackHeightPos , healthPackWidth, healthPackHeight), HealthPacks, pauseMenuSkin.customStyles [0]) || (Input.GetKeyDown(KeyCode.H) && Event.current.type == EventType.Repaint))
 					{
 						useHealthPack = false;
 						
@@ -680,7 +680,7 @@ public class GamePlayScript : MonoBehaviour {
 				else
 				{
 					// Invisible Health Pack button while the icon is blinked off
-					if(GUI.Button (new Rect (healthPackWidthPos, healthPackHeightPos , healthPackWidth, healthPackHeight), string.Empty, pauseMenuSkin.customStyles [0]) || Input.GetKeyDown(KeyCode.H))
+					if(GUI.Button (new Rect (healthPackWidthPos, healthPackHeightPos , healthPackWidth, healthPackHeight), string.Empty, pauseMenuSkin.customStyles [0]) || (Input.GetKeyDown(KeyCode.H) && Event.current.type == EventType.Repaint))
 					{
 						useHealthPack = false;
 						

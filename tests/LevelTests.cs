@@ -102,9 +102,10 @@ public class LevelTests
 		Engine.Frames(30);
 		Assert.Equal(shown, Play.Shows("HealthPacks"));
 		Assert.Single(Engine.Log, l => l.EndsWith("plays breathing"));
-		PlayerPrefs.SetInt("HealthPacks", 1);
+		PlayerPrefs.SetInt("HealthPacks", 2);
 		Play.Key(KeyCode.H);
 		Assert.Equal(633, g.PlayerHealth);
+		Assert.Equal(1, Play.Pref("HealthPacks"));
 	}
 
 	[Fact]

@@ -1,6 +1,7 @@
-// Stand-in for Unity 4's immediate-mode GUI, screen and input. Nothing is drawn: every call is
-// recorded in Engine.Gui, and a button returns true in the frame of a click inside it (the first
-// button in call order that holds the click takes it).
+// Stand-in for Unity 4's immediate-mode GUI, screen and input. As in Unity, OnGUI runs twice a
+// frame, a Layout pass and then a Repaint pass. Nothing is drawn: every call of the Repaint pass is
+// recorded in Engine.Gui, and a button returns true there in the frame of a click inside it (the
+// first button in call order that holds the click takes it).
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -25,6 +26,14 @@ namespace UnityEngine
 
 	public class GUIText : Behaviour { }
 
+	public enum EventType { Layout, Repaint }
+
+	public class Event
+	{
+		public static Event current = new Event();
+		public EventType type;
+	}
+
 	public static class GUI
 	{
 		public static GUISkin skin;
@@ -35,7 +44,7 @@ namespace UnityEngine
 		static bool Clicked(string kind, Rect position, string text, Texture image, GUIStyle style)
 		{
 			Record(kind, position, text, image, style);
-			if (click == null || taken || !position.Contains(click.Value)) return false;
+			if (click == null || taken || Event.current.type != EventType.Repaint || !position.Contains(click.Value)) return false;
 			return taken = true;
 		}
 
