@@ -54,8 +54,8 @@ public class GamePlay : MonoBehaviour {
 	public bool tex ;
 	
 	private bool PlayerSound = true ;
-	private float SW = Screen.width;
-	private float SH = Screen.height;
+	private float SW;
+	private float SH;
 	void Update ()
 	{
 		if (isPause == true)
@@ -66,6 +66,8 @@ public class GamePlay : MonoBehaviour {
 
 	void Start () {
 		 
+		SW = Screen.width;
+		SH = Screen.height;
 		tex = false ;
 		Time.timeScale = 1 ; 
 
@@ -261,7 +263,7 @@ public class GamePlay : MonoBehaviour {
 		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), gamePause);
 
 	
-		if(isPause)
+		if(!isPause)
 		{
 			Time.timeScale = 1;
 		}

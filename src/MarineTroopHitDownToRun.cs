@@ -98,23 +98,23 @@ private bool fire=true;
 	}
 
 	/// <summary>
-	/// Sets the speed of the attack and cover clips to zero on this object's own Animation
-	/// component, not on model. resumeAnimation sets both back to 1 only when the attack clip is at
-	/// 0, so calling it every frame leaves running clips alone.
+	/// Sets the speed of the attack and cover clips to zero on model's Animation, which plays
+	/// them. resumeAnimation sets both back to 1 only when the attack clip is at 0, so calling it
+	/// every frame leaves running clips alone.
 	/// </summary>
 	private void pauseAnimation()
 	{
-		animation[attackAnim.name].speed=0;
-		animation[takeCoverAnim.name].speed=0;
+		model.animation[attackAnim.name].speed=0;
+		model.animation[takeCoverAnim.name].speed=0;
 		
 	}
 
 	private void resumeAnimation()
 	{
-		if(animation[attackAnim.name].speed==0)
+		if(model.animation[attackAnim.name].speed==0)
 		{
-			animation[attackAnim.name].speed=1;
-			animation[takeCoverAnim.name].speed=1;
+			model.animation[attackAnim.name].speed=1;
+			model.animation[takeCoverAnim.name].speed=1;
 		}
 	}
 	
@@ -294,10 +294,10 @@ private bool fire=true;
 						}
 	                
 	            }
-	            // This roll runs whenever the ray hits anything, not only the player. On success
-	            // it sets isZombieHitPlayer, a static shared by every soldier, and draws the shot
-	            // and its reflection as debug lines.
-	            if(num==0)
+	            // This roll runs when the ray hits the player. On success it sets
+	            // isZombieHitPlayer, a static shared by every soldier, and draws the shot and its
+	            // reflection as debug lines.
+	            if(num==0 && (hit.collider.tag == "Player" || hit.collider.tag == "MainCamera"))
 	            {
 						   isZombieHitPlayer = true;
 	                    

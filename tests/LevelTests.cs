@@ -256,7 +256,7 @@ public class LevelTests
 		Assert.Single(Engine.Log, l => l.EndsWith("plays zombieAttack1"));
 		Play.Click("texPause");
 		Engine.Frame();
-		Assert.True(GamePlay.isPause && Play.Shows("gamePause"));
+		Assert.True(GamePlay.isPause && Play.Shows("gamePause") && Time.timeScale == 0);
 		Assert.False(g.fpsController.enabled || g.fpsInputController.enabled || g.gunHandle.enabled);
 		Play.Click("resume");
 		Assert.False(GamePlay.isPause);

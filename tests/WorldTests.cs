@@ -64,6 +64,15 @@ public class WorldTests
 		Assert.Equal("blood left", Blood());
 		Engine.Frames(180);
 		Assert.True(s.animation.IsPlaying("takeCover"));
+		s = Troop("Soldier1");
+		Animation model = Scenes.Make("Model", Vector3.zero, s).AddComponent<Animation>();
+		foreach (string clip in new[] { "move", "attack", "idle", "takeCover" }) model.AddClip(new AnimationClip(), clip);
+		s.GetComponent<global::MarineTroopHitDownToRun>().model = model.transform;
+		Object.Destroy(s.animation);
+		Play.Key(KeyCode.Escape);
+		Engine.Frame();
+		Assert.Equal(0, model["attack"].speed);
+		Assert.False(Play.Logged("exception"));
 	}
 
 	[Fact]
@@ -71,8 +80,10 @@ public class WorldTests
 	{
 		Troop("Soldier2");
 		Scenes.Box(Scenes.Make("Wall", new Vector3(0, 1, 3)), new Vector3(20, 4, 1));
-		Engine.Frames(5);
+		global::MarineTroopHitDownToRun.isZombieHitPlayer = false;
+		Engine.Frames(30);
 		Assert.Null(Blood());
+		Assert.False(global::MarineTroopHitDownToRun.isZombieHitPlayer);
 		GameObject s = Troop("Soldier1");
 		Engine.Axis("Mouse Y", -40);
 		Play.Key(KeyCode.Space);
