@@ -17,7 +17,7 @@ public class AP_BulletFollowPreset : AS_ActionPreset {
 			ActionCam.PositionOffset = (bullet.transform.right+bullet.transform.up)*2;
 			
 			ActionCam.transform.LookAt(bullet.transform.position);
-			ActionCam.transform.position = bullet.transform.position + (bullet.transform.forward-bullet.transform.forward)*5;
+			ActionCam.transform.position = bullet.transform.position - bullet.transform.forward*5;
 			
 			ActionCam.ActionBullet(1f);
 			ActionCam.Slowmotion(.3f,.5f);

@@ -9,6 +9,7 @@ public class Flickering : MonoBehaviour {
     void Start()
     {
 		GameObject[] list = GameObject.FindGameObjectsWithTag("Light");
+		_lights = new Light[list.Length];
 		for(int i = 0;i < list.Length;i++)
 		{
 			_lights[i] = (Light)list[i].GetComponent<Light>();

@@ -225,7 +225,7 @@ public class GamePlayScript : MonoBehaviour {
 		quitYesTexWidth = Screen.width * QuitYes.width * pauseElementsWidthMul;
 		quitYesTexHeight = Screen.height * QuitYes.height * pauseElementsHeightMul;
 		quitYesTexWidthPos = pauseTexWidthPos + 4f * pauseTexWidth / 5f - quitYesTexWidth / 2f;
-		quitYesTexHeightPos = pauseTexHeightPos + 4f * pauseTexHeight / 5f - quitNoTexHeight / 2f;
+		quitYesTexHeightPos = pauseTexHeightPos + 4f * pauseTexHeight / 5f - quitYesTexHeight / 2f;
 		quitNoTexWidth = Screen.width * QuitNo.width * pauseElementsWidthMul;
 		quitNoTexHeight = Screen.height * QuitNo.height * pauseElementsHeightMul;
 		quitNoTexWidthPos = pauseTexWidthPos + pauseTexWidth / 10f;

@@ -57,7 +57,7 @@ public class Health : MonoBehaviour
 	{   
 
 
-		if(playerHealth>0)
+		if(playerHealth>=0)
 		{
 			if(playerHealth==105)
             {

@@ -1,5 +1,5 @@
 /*
- * Toggles a set of up to six lights together at random intervals of 0 to 3 seconds. Start collects
+ * Toggles a set of lights together at random intervals of 0 to 3 seconds. Start collects
  * the Light components of objects tagged Light, and Update adds up elapsed time until the wait
  * passes.
  */
@@ -16,6 +16,7 @@ public class Random_Flickering : MonoBehaviour {
 	void Start () {
 		GameObject[] lights = GameObject.FindGameObjectsWithTag("Light");
 		wait = UnityEngine.Random.Range(0f,3f);
+		_lights = new Light[lights.Length];
 			
 		for (int i = 0; i < lights.Length; i++)
 		{

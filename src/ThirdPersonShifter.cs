@@ -84,7 +84,7 @@ public class ThirdPersonShifter : MonoBehaviour
 		rightButtonWidth = Screen.width * indicatorWidthMultiplier * right.width;
 		rightButtonHeight = Screen.height * indicatorHeightMultiplier * right.height;
 		rightButtonWidthPosition = (Screen.width * 0.99f) - rightButtonWidth;
-		rightButtonHeightPosition = (Screen.height * 0.5f) - (leftButtonHeight / 2);
+		rightButtonHeightPosition = (Screen.height * 0.5f) - (rightButtonHeight / 2);
 
 		UpDownButtonWidth = Screen.width * UpDownWidthMul * duck.width;
 		UpDownButtonHeight = Screen.height * UpDownHeightMul * duck.height;

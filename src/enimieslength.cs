@@ -109,8 +109,8 @@ public class enimieslength : MonoBehaviour
 					isHideCrossOver = false;
 				}
 			}
-			// Level 4 only records its flag; no completion flag is scheduled for it here.
 			if (Application.loadedLevel == 4) {
+				Invoke ("Complete", 0.9f);
 				PlayerPrefs.SetInt ("Level4", 1);
 			} 
 			if (levelClearAd == true)

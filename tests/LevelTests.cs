@@ -319,6 +319,11 @@ public class LevelTests
 		Play.Click("next3");
 		Assert.Equal(4, Play.Pref("CurrentLevel"));
 		Assert.Equal(4, Application.loadedLevel);
+		Cleared(4);
+		Engine.Frame(1f);
+		Play.Click("next");
+		Assert.Equal(1, Play.Pref("Level4"));
+		Assert.Equal(5, Application.loadedLevel);
 	}
 
 	[Fact]

@@ -418,13 +418,13 @@ public class WorldTests
 
 	static void Lights(Light[] l)
 	{
-		for (int i = 0; i < 6; i++) l[i] = Scenes.Make("L", Vector3.zero, null, "Light").AddComponent<Light>();
+		for (int i = 0; i < l.Length; i++) l[i] = Scenes.Make("L", Vector3.zero, null, "Light").AddComponent<Light>();
 	}
 
 	[Fact]
 	public void Flickering()
 	{
-		Light[] l = new Light[6];
+		Light[] l = new Light[7];
 		Play.Only<Flickering>(f => Lights(l));
 		for (int i = 0; i < 3; i++)
 		{
@@ -432,6 +432,7 @@ public class WorldTests
 			Assert.All(l, x => Assert.Equal(i == 1, x.enabled));
 		}
 		Random.seed = 3;
+		l = new Light[4];
 		Play.Only<Random_Flickering>(f => Lights(l));
 		float last = 0, shortest = 3;
 		int n = 0;
@@ -448,6 +449,7 @@ public class WorldTests
 		}
 		Assert.InRange(n, 3, 30);
 		Assert.True(shortest < 2);
+		Assert.False(Play.Logged("exception"));
 	}
 
 	[Fact]
