@@ -16,7 +16,8 @@ public class AdCallerScript : MonoBehaviour {
 	static BannerView bannerView;	
 	public void RequestBanner()
   {
-    // Create a 320x50 banner at the intended position.
+    // Create a 320x50 banner at the intended position, in place of an earlier one.
+    if (bannerView != null) bannerView.Destroy();
     bannerView = new BannerView(PlayerPrefs.GetString("AdmobBanner"), AdSize.Banner, intendedAdPosition);
     AdRequest request = new AdRequest.Builder().Build();
     bannerView.LoadAd(request);

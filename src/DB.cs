@@ -65,7 +65,7 @@ public class DB : MonoBehaviour {
     IEnumerator WaitForRequest(WWW www)
     {
         yield return www;
-        if (www.error == null)
+        if (www.error == null && www.text.Split(',').Length > onRewardVideoPlace)
         {
             string dataString = string.Empty;
             dataString = www.text;

@@ -835,6 +835,7 @@ public class MenuManager : MonoBehaviour
 	private void Load()
 	{
 		Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.Large);
+		Handheld.StartActivityIndicator();
 	}
 
 	// Token: 0x060005F7 RID: 1527 RVA: 0x00199E8F File Offset: 0x0019808F

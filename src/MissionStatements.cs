@@ -20,9 +20,9 @@ public class MissionStatements :MonoBehaviour{
 	/// </summary>
 	[HideInInspector]
 	public string[] MissionStatement = 
-		{"Kill Ex. Captain Jack,\n who was the head of security in Air Force\n and is going to handover the secret information" +
+		{"Kill Ex. Captain Jack,\n who was the head of security in Air Force\n and is going to handover the secret information " +
 			"to the neighbor rival country. He has been secured in a camp by the rebellions. Kill him and take the documents.",
-			"Kill Ex. Major Charlie, he was the security chief in nuclear power plants and knows the secret" +
+			"Kill Ex. Major Charlie, he was the security chief in nuclear power plants and knows the secret " +
 			"of Uranium deposits of the country. He has betrayed the country and prefers personal interests over national security. Kill him to secure the" +
 			" information and give a reply to the rival countries. The bloody rebellions will try to protect him",
 			"President’s Security on the foreign trip is at risk. His own cousin, who was the in charge of President’s" +
@@ -36,7 +36,7 @@ public class MissionStatements :MonoBehaviour{
 			"  National Security on stack and country is on the verge of collapse." +
 			" Kill Brigadier General to fulfill your duty, prove your dignity and secure the nuclear assets of the country.",
 			"Kill International DON Mr. Gonzalez. He is the head of Drug Mafia and a cancer to the world." +
-			"He has destroyed the youth and leading the world toward destruction.",
+			" He has destroyed the youth and leading the world toward destruction.",
 			"Kill Ex. Major General Mr. Khan. He was the Air Vice-Marshal of Air Force and has been suspended from the forces." +
 			" He has joined the rebellion forces and now planning for Hi Jacking Air Planes. You are fighting for your nation." +
 			" Jump into the fire and don’t think for yourself. Die for your Nation! Kill Mr. Khan.",

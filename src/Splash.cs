@@ -12,7 +12,7 @@ public class splash : MonoBehaviour
 		// Update is called once per frame
 		void Update ()
 		{		
-				if (Input.GetKey (KeyCode.Z)) {
+				if (Input.GetKeyDown (KeyCode.Z)) {
 						Application.CaptureScreenshot ("ScreenShot" + i + ".png", 2);
 						i++;
 				}

@@ -385,6 +385,7 @@ public class menuwithupgradegunoptionsetc : MonoBehaviour
 	{
 		#if UNITY_METRO
 		Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.Large);
+		Handheld.StartActivityIndicator();
 		#endif
 	}
 }

@@ -123,6 +123,7 @@ namespace UnityEngine
 	public static class Handheld
 	{
 		public static void SetActivityIndicatorStyle(AndroidActivityIndicatorStyle style) { }
+		public static void StartActivityIndicator() { Engine.Write("activity indicator shown"); }
 	}
 
 	public class WaitForSeconds
