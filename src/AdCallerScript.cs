@@ -17,7 +17,7 @@ public class AdCallerScript : MonoBehaviour {
 	public void RequestBanner()
   {
     // Create a 320x50 banner at the intended position, in place of an earlier one.
-    if (bannerView != null) bannerView.Destroy();
+    if (bannerView != null) destroyBanner();
     bannerView = new BannerView(PlayerPrefs.GetString("AdmobBanner"), AdSize.Banner, intendedAdPosition);
     AdRequest request = new AdRequest.Builder().Build();
     bannerView.LoadAd(request);

@@ -3,7 +3,7 @@ using UnityEngine;
 public class Flickering : MonoBehaviour {
 
     [SerializeField]
-    private Light[] _lights = new Light[ 6 ];
+    private Light[] _lights;
 
     // Use this for initialization
     void Start()

@@ -11,7 +11,7 @@ public class Random_Flickering : MonoBehaviour {
 	float timer;
 	float wait;
 	[SerializeField]
-	private Light[] _lights = new Light[6];
+	private Light[] _lights;
 	// Use this for initialization
 	void Start () {
 		GameObject[] lights = GameObject.FindGameObjectsWithTag("Light");
