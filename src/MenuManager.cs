@@ -1,14 +1,11 @@
 using UnityEngine;
 
-// Token: 0x02000211 RID: 529
 public class MenuManager : MonoBehaviour
 {
-	// Token: 0x060005F2 RID: 1522 RVA: 0x0001E725 File Offset: 0x0001C925
 	private void Awake()
 	{
 	}
 
-	// Token: 0x060005F3 RID: 1523 RVA: 0x0018DCE8 File Offset: 0x0018BEE8
 	private void Start()
 	{
 		base.InvokeRepeating("missionBlinking", 0f, 0.3f);
@@ -42,7 +39,6 @@ public class MenuManager : MonoBehaviour
 		this.SH = (float)Screen.height;
 	}
 
-	// Token: 0x060005F4 RID: 1524 RVA: 0x0018DE68 File Offset: 0x0018C068
 	private void Update()
 	{
 		if (Input.GetKeyDown(KeyCode.Escape))
@@ -58,7 +54,6 @@ public class MenuManager : MonoBehaviour
 		}
 	}
 
-	// Token: 0x060005F5 RID: 1525 RVA: 0x0018DECC File Offset: 0x0018C0CC
 	private void OnGUI()
 	{
 		GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), this.background);
@@ -831,166 +826,69 @@ public class MenuManager : MonoBehaviour
 		}
 	}
 
-	// Token: 0x060005F6 RID: 1526 RVA: 0x00199E7D File Offset: 0x0019807D
 	private void Load()
 	{
 		Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.Large);
 		Handheld.StartActivityIndicator();
 	}
 
-	// Token: 0x060005F7 RID: 1527 RVA: 0x00199E8F File Offset: 0x0019808F
 	private void missionBlinking()
 	{
 		this.missionblink = !this.missionblink;
 	}
 
-	// Token: 0x0400162C RID: 5676
 	public AudioSource music;
-
-	// Token: 0x0400162D RID: 5677
 	public Texture background;
-
-	// Token: 0x0400162E RID: 5678
 	public Texture exitbg;
-
-	// Token: 0x0400162F RID: 5679
 	public Texture settingsbg;
-
-	// Token: 0x04001630 RID: 5680
 	public Texture helpImage;
-
-	// Token: 0x04001631 RID: 5681
 	public Texture selectionImage;
-
-	// Token: 0x04001632 RID: 5682
 	public Texture greenDescription;
-
-	// Token: 0x04001633 RID: 5683
 	public Texture yellowDescription;
-
-	// Token: 0x04001634 RID: 5684
 	public Texture topBar;
-
-	// Token: 0x04001635 RID: 5685
 	public Texture goldAmount;
-
-	// Token: 0x04001636 RID: 5686
 	public Texture cashAmount;
-
-	// Token: 0x04001637 RID: 5687
 	public Texture energytex;
-
-	// Token: 0x04001638 RID: 5688
 	public Texture energyBars;
-
-	// Token: 0x04001639 RID: 5689
 	public Texture blueTScreen;
-
-	// Token: 0x0400163A RID: 5690
 	public Texture energyBg;
-
-	// Token: 0x0400163B RID: 5691
 	public Texture energyBuyValue;
-
-	// Token: 0x0400163C RID: 5692
 	public Texture healthBg;
-
-	// Token: 0x0400163D RID: 5693
 	public Texture AmmoBg;
-
-	// Token: 0x0400163E RID: 5694
 	public Texture goldconversionBg;
-
-	// Token: 0x0400163F RID: 5695
 	public Texture upgradeValue;
-
-	// Token: 0x04001640 RID: 5696
 	public Texture[] missions;
-
-	// Token: 0x04001641 RID: 5697
 	public Texture missionBackground;
-
-	// Token: 0x04001642 RID: 5698
 	public string CompanyMoreAppLink;
-
-	// Token: 0x04001643 RID: 5699
 	public string BunddleIDShareLink;
-
-	// Token: 0x04001644 RID: 5700
 	[HideInInspector]
 	public bool isMenu;
-
-	// Token: 0x04001645 RID: 5701
 	[HideInInspector]
 	public bool isSettings;
-
-	// Token: 0x04001646 RID: 5702
 	[HideInInspector]
 	public bool ishelp;
-
-	// Token: 0x04001647 RID: 5703
 	[HideInInspector]
 	public bool isExit;
-
-	// Token: 0x04001648 RID: 5704
 	[HideInInspector]
 	public bool isStore;
-
-	// Token: 0x04001649 RID: 5705
 	[HideInInspector]
 	public bool isEnergyRefill;
-
-	// Token: 0x0400164A RID: 5706
 	public Texture refillEnergyTex;
-
-	// Token: 0x0400164B RID: 5707
 	private float SW;
-
-	// Token: 0x0400164C RID: 5708
 	private float SH;
-
-	// Token: 0x0400164D RID: 5709
 	public GUISkin guiSkin;
-
-	// Token: 0x0400164E RID: 5710
 	public GUISkin storeguiSkin;
-
-	// Token: 0x0400164F RID: 5711
 	public Texture musicbg;
-
-	// Token: 0x04001650 RID: 5712
 	public Texture soundbg;
-
-	// Token: 0x04001651 RID: 5713
 	public Texture sensitivitybg;
-
-	// Token: 0x04001652 RID: 5714
 	public Texture buttonbg;
-
-	// Token: 0x04001653 RID: 5715
 	public Texture closeButton;
-
-	// Token: 0x04001654 RID: 5716
 	public int[] healthbuyvalue;
-
-	// Token: 0x04001655 RID: 5717
 	public int[] ammobuyvalue;
-
-	// Token: 0x04001656 RID: 5718
 	private int LevelIndex;
-
-	// Token: 0x04001659 RID: 5721
 	private int selectionIndex;
-
-	// Token: 0x0400165A RID: 5722
 	private bool isEnergyRefillPrompt;
-
-	// Token: 0x0400165B RID: 5723
 	private bool missionblink;
-
-	// Token: 0x0400165C RID: 5724
 	public Texture notEnoughAmmoBG;
-
-	// Token: 0x0400165E RID: 5726
 	private bool isNoAmmoTex;
 }
