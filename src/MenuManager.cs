@@ -8,7 +8,7 @@ public class MenuManager : MonoBehaviour
 
 	private void Start()
 	{
-		base.InvokeRepeating("missionBlinking", 0f, 0.3f);
+		InvokeRepeating("missionBlinking", 0f, 0.3f);
 		PlayerPrefs.SetInt("PostScore", 1);
 		this.isMenu = true;
 		this.LevelIndex = 0;
@@ -35,8 +35,8 @@ public class MenuManager : MonoBehaviour
 		{
 			AudioListener.volume = 0f;
 		}
-		this.SW = (float)Screen.width;
-		this.SH = (float)Screen.height;
+		this.SW = Screen.width;
+		this.SH = Screen.height;
 	}
 
 	private void Update()
@@ -56,33 +56,33 @@ public class MenuManager : MonoBehaviour
 
 	private void OnGUI()
 	{
-		GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), this.background);
+		GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), this.background);
 		if (this.isMenu)
 		{
 			if (this.isStore || this.isEnergyRefill || this.isNoAmmoTex)
 			{
-				GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), this.blueTScreen);
+				GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), this.blueTScreen);
 			}
-			GUI.DrawTexture(new Rect((float)(Screen.width * 0), (float)Screen.height * 0f, (float)(Screen.width * 1), (float)Screen.height * 0.1f), this.topBar);
+			GUI.DrawTexture(new Rect(Screen.width * 0, Screen.height * 0f, Screen.width * 1, Screen.height * 0.1f), this.topBar);
 			if (!this.isStore && !this.isEnergyRefill)
 			{
-				GUI.DrawTexture(new Rect((float)(Screen.width * 0), (float)Screen.height * 0f, (float)(Screen.width * 1), (float)(Screen.height * 1)), this.selectionImage);
+				GUI.DrawTexture(new Rect(Screen.width * 0, Screen.height * 0f, Screen.width * 1, Screen.height * 1), this.selectionImage);
 			}
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.655f, (float)Screen.height * 0.025f, (float)Screen.width * 0.14f, (float)Screen.height * 0.05f), this.goldAmount);
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.8075f, (float)Screen.height * 0.025f, (float)Screen.width * 0.1375f, (float)Screen.height * 0.05f), this.cashAmount);
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.3425f, (float)Screen.height * 0.025f, (float)Screen.width * 0.125f, (float)Screen.height * 0.05f), this.energytex);
+			GUI.DrawTexture(new Rect(Screen.width * 0.655f, Screen.height * 0.025f, Screen.width * 0.14f, Screen.height * 0.05f), this.goldAmount);
+			GUI.DrawTexture(new Rect(Screen.width * 0.8075f, Screen.height * 0.025f, Screen.width * 0.1375f, Screen.height * 0.05f), this.cashAmount);
+			GUI.DrawTexture(new Rect(Screen.width * 0.3425f, Screen.height * 0.025f, Screen.width * 0.125f, Screen.height * 0.05f), this.energytex);
 			for (int i = 0; i < PlayerPrefs.GetInt("EnergyValue"); i++)
 			{
-				GUI.DrawTexture(new Rect((float)Screen.width * (0.48f + (float)i * 0.015f), (float)Screen.height * 0.03875f, (float)Screen.width * 0.0125f, (float)Screen.height * 0.0225f), this.energyBars);
+				GUI.DrawTexture(new Rect(Screen.width * (0.48f + i * 0.015f), Screen.height * 0.03875f, Screen.width * 0.0125f, Screen.height * 0.0225f), this.energyBars);
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.57f, (float)Screen.height * 0.035f, (float)Screen.width * 0.06f, (float)Screen.height * 0.03f), string.Empty, this.guiSkin.customStyles[9]))
+			if (GUI.Button(new Rect(Screen.width * 0.57f, Screen.height * 0.035f, Screen.width * 0.06f, Screen.height * 0.03f), string.Empty, this.guiSkin.customStyles[9]))
 			{
 				this.isEnergyRefill = true;
 				this.isStore = false;
 			}
-			GUI.Label(new Rect((float)Screen.width * 0.711f, (float)Screen.height * 0.0325f, (float)Screen.width * 0.03f, (float)Screen.height * 0.04f), string.Empty + PlayerPrefs.GetInt("Gold"), this.guiSkin.customStyles[16]);
-			GUI.Label(new Rect((float)Screen.width * 0.841f, (float)Screen.height * 0.0325f, (float)Screen.width * 0.03f, (float)Screen.height * 0.04f), string.Empty + PlayerPrefs.GetInt("Cash"), this.guiSkin.customStyles[16]);
-			if (GUI.Button(new Rect((float)Screen.width * 0.8f, (float)Screen.height * 0.9f, (float)Screen.width * 0.21f, (float)Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[0]))
+			GUI.Label(new Rect(Screen.width * 0.711f, Screen.height * 0.0325f, Screen.width * 0.03f, Screen.height * 0.04f), string.Empty + PlayerPrefs.GetInt("Gold"), this.guiSkin.customStyles[16]);
+			GUI.Label(new Rect(Screen.width * 0.841f, Screen.height * 0.0325f, Screen.width * 0.03f, Screen.height * 0.04f), string.Empty + PlayerPrefs.GetInt("Cash"), this.guiSkin.customStyles[16]);
+			if (GUI.Button(new Rect(Screen.width * 0.8f, Screen.height * 0.9f, Screen.width * 0.21f, Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[0]))
 			{
 				if (PlayerPrefs.GetInt("EnergyValue") > 0)
 				{
@@ -120,22 +120,22 @@ public class MenuManager : MonoBehaviour
 			}
 			if (!this.isStore)
 			{
-				if (GUI.Button(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.9f, (float)Screen.width * 0.21f, (float)Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[1]))
+				if (GUI.Button(new Rect(Screen.width * 0.6f, Screen.height * 0.9f, Screen.width * 0.21f, Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[1]))
 				{
 					this.isStore = true;
 					this.isEnergyRefill = false;
 					this.isSettings = false;
 				}
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.2f, (float)Screen.height * 0.9f, (float)Screen.width * 0.21f, (float)Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[2]))
+			if (GUI.Button(new Rect(Screen.width * 0.2f, Screen.height * 0.9f, Screen.width * 0.21f, Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[2]))
 			{
 				Application.OpenURL("https://play.google.com/store/apps/developer?id=ExampleStudio");
 			}
-			if (GUI.Button(new Rect(0f, (float)Screen.height * 0.9f, (float)Screen.width * 0.21f, (float)Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[3]))
+			if (GUI.Button(new Rect(0f, Screen.height * 0.9f, Screen.width * 0.21f, Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[3]))
 			{
 				Application.OpenURL("http://www.facebook.com/sharer.php?u='https://play.google.com/store/apps/details?id=com.example.sniper");
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.9f, (float)Screen.width * 0.21f, (float)Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[4]))
+			if (GUI.Button(new Rect(Screen.width * 0.4f, Screen.height * 0.9f, Screen.width * 0.21f, Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[4]))
 			{
 				this.isSettings = true;
 				this.isStore = false;
@@ -146,7 +146,7 @@ public class MenuManager : MonoBehaviour
 			{
 				if (PlayerPrefs.GetInt("Level1") == 0)
 				{
-					if (GUI.Button(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.2f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
+					if (GUI.Button(new Rect(Screen.width * 0.4f, Screen.height * 0.2f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
 					{
 					}
 				}
@@ -154,23 +154,23 @@ public class MenuManager : MonoBehaviour
 				{
 					if (this.missionblink)
 					{
-						if (GUI.Button(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.2f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
+						if (GUI.Button(new Rect(Screen.width * 0.4f, Screen.height * 0.2f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
 						{
 							this.LevelIndex = 1;
 						}
 					}
-					else if (GUI.Button(new Rect((float)Screen.width * 0.3975f, (float)Screen.height * 0.1975f, (float)Screen.width * 0.035f, (float)Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
+					else if (GUI.Button(new Rect(Screen.width * 0.3975f, Screen.height * 0.1975f, Screen.width * 0.035f, Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
 					{
 						this.LevelIndex = 1;
 					}
 				}
-				else if (GUI.Button(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.2f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
+				else if (GUI.Button(new Rect(Screen.width * 0.4f, Screen.height * 0.2f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
 				{
 					this.LevelIndex = 1;
 				}
 				if (PlayerPrefs.GetInt("Level2") == 0)
 				{
-					if (GUI.Button(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.2f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
+					if (GUI.Button(new Rect(Screen.width * 0.6f, Screen.height * 0.2f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
 					{
 					}
 				}
@@ -178,23 +178,23 @@ public class MenuManager : MonoBehaviour
 				{
 					if (this.missionblink)
 					{
-						if (GUI.Button(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.2f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
+						if (GUI.Button(new Rect(Screen.width * 0.6f, Screen.height * 0.2f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
 						{
 							this.LevelIndex = 2;
 						}
 					}
-					else if (GUI.Button(new Rect((float)Screen.width * 0.5975f, (float)Screen.height * 0.1975f, (float)Screen.width * 0.035f, (float)Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
+					else if (GUI.Button(new Rect(Screen.width * 0.5975f, Screen.height * 0.1975f, Screen.width * 0.035f, Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
 					{
 						this.LevelIndex = 2;
 					}
 				}
-				else if (GUI.Button(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.2f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
+				else if (GUI.Button(new Rect(Screen.width * 0.6f, Screen.height * 0.2f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
 				{
 					this.LevelIndex = 2;
 				}
 				if (PlayerPrefs.GetInt("Level3") == 0)
 				{
-					if (GUI.Button(new Rect((float)Screen.width * 0.275f, (float)Screen.height * 0.375f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
+					if (GUI.Button(new Rect(Screen.width * 0.275f, Screen.height * 0.375f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
 					{
 					}
 				}
@@ -202,23 +202,23 @@ public class MenuManager : MonoBehaviour
 				{
 					if (this.missionblink)
 					{
-						if (GUI.Button(new Rect((float)Screen.width * 0.275f, (float)Screen.height * 0.375f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
+						if (GUI.Button(new Rect(Screen.width * 0.275f, Screen.height * 0.375f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
 						{
 							this.LevelIndex = 3;
 						}
 					}
-					else if (GUI.Button(new Rect((float)Screen.width * 0.2725f, (float)Screen.height * 0.3725f, (float)Screen.width * 0.035f, (float)Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
+					else if (GUI.Button(new Rect(Screen.width * 0.2725f, Screen.height * 0.3725f, Screen.width * 0.035f, Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
 					{
 						this.LevelIndex = 3;
 					}
 				}
-				else if (GUI.Button(new Rect((float)Screen.width * 0.275f, (float)Screen.height * 0.375f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
+				else if (GUI.Button(new Rect(Screen.width * 0.275f, Screen.height * 0.375f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
 				{
 					this.LevelIndex = 3;
 				}
 				if (PlayerPrefs.GetInt("Level4") == 0)
 				{
-					if (GUI.Button(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.6f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
+					if (GUI.Button(new Rect(Screen.width * 0.4f, Screen.height * 0.6f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
 					{
 					}
 				}
@@ -226,23 +226,23 @@ public class MenuManager : MonoBehaviour
 				{
 					if (this.missionblink)
 					{
-						if (GUI.Button(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.6f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
+						if (GUI.Button(new Rect(Screen.width * 0.4f, Screen.height * 0.6f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
 						{
 							this.LevelIndex = 4;
 						}
 					}
-					else if (GUI.Button(new Rect((float)Screen.width * 0.3975f, (float)Screen.height * 0.5975f, (float)Screen.width * 0.035f, (float)Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
+					else if (GUI.Button(new Rect(Screen.width * 0.3975f, Screen.height * 0.5975f, Screen.width * 0.035f, Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
 					{
 						this.LevelIndex = 4;
 					}
 				}
-				else if (GUI.Button(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.6f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
+				else if (GUI.Button(new Rect(Screen.width * 0.4f, Screen.height * 0.6f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
 				{
 					this.LevelIndex = 4;
 				}
 				if (PlayerPrefs.GetInt("Level5") == 0)
 				{
-					if (GUI.Button(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.8f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
+					if (GUI.Button(new Rect(Screen.width * 0.4f, Screen.height * 0.8f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
 					{
 					}
 				}
@@ -250,23 +250,23 @@ public class MenuManager : MonoBehaviour
 				{
 					if (this.missionblink)
 					{
-						if (GUI.Button(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.8f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
+						if (GUI.Button(new Rect(Screen.width * 0.4f, Screen.height * 0.8f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
 						{
 							this.LevelIndex = 5;
 						}
 					}
-					else if (GUI.Button(new Rect((float)Screen.width * 0.3975f, (float)Screen.height * 0.7975f, (float)Screen.width * 0.035f, (float)Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
+					else if (GUI.Button(new Rect(Screen.width * 0.3975f, Screen.height * 0.7975f, Screen.width * 0.035f, Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
 					{
 						this.LevelIndex = 5;
 					}
 				}
-				else if (GUI.Button(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.8f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
+				else if (GUI.Button(new Rect(Screen.width * 0.4f, Screen.height * 0.8f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
 				{
 					this.LevelIndex = 5;
 				}
 				if (PlayerPrefs.GetInt("Level6") == 0)
 				{
-					if (GUI.Button(new Rect((float)Screen.width * 0.725f, (float)Screen.height * 0.4f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
+					if (GUI.Button(new Rect(Screen.width * 0.725f, Screen.height * 0.4f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
 					{
 					}
 				}
@@ -274,23 +274,23 @@ public class MenuManager : MonoBehaviour
 				{
 					if (this.missionblink)
 					{
-						if (GUI.Button(new Rect((float)Screen.width * 0.725f, (float)Screen.height * 0.4f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
+						if (GUI.Button(new Rect(Screen.width * 0.725f, Screen.height * 0.4f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
 						{
 							this.LevelIndex = 6;
 						}
 					}
-					else if (GUI.Button(new Rect((float)Screen.width * 0.7225f, (float)Screen.height * 0.3975f, (float)Screen.width * 0.035f, (float)Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
+					else if (GUI.Button(new Rect(Screen.width * 0.7225f, Screen.height * 0.3975f, Screen.width * 0.035f, Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
 					{
 						this.LevelIndex = 6;
 					}
 				}
-				else if (GUI.Button(new Rect((float)Screen.width * 0.725f, (float)Screen.height * 0.4f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
+				else if (GUI.Button(new Rect(Screen.width * 0.725f, Screen.height * 0.4f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
 				{
 					this.LevelIndex = 6;
 				}
 				if (PlayerPrefs.GetInt("Level7") == 0)
 				{
-					if (GUI.Button(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.5f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
+					if (GUI.Button(new Rect(Screen.width * 0.6f, Screen.height * 0.5f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
 					{
 					}
 				}
@@ -298,23 +298,23 @@ public class MenuManager : MonoBehaviour
 				{
 					if (this.missionblink)
 					{
-						if (GUI.Button(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.5f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
+						if (GUI.Button(new Rect(Screen.width * 0.6f, Screen.height * 0.5f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
 						{
 							this.LevelIndex = 7;
 						}
 					}
-					else if (GUI.Button(new Rect((float)Screen.width * 0.5975f, (float)Screen.height * 0.4975f, (float)Screen.width * 0.035f, (float)Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
+					else if (GUI.Button(new Rect(Screen.width * 0.5975f, Screen.height * 0.4975f, Screen.width * 0.035f, Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
 					{
 						this.LevelIndex = 7;
 					}
 				}
-				else if (GUI.Button(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.5f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
+				else if (GUI.Button(new Rect(Screen.width * 0.6f, Screen.height * 0.5f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
 				{
 					this.LevelIndex = 7;
 				}
 				if (PlayerPrefs.GetInt("Level8") == 0)
 				{
-					if (GUI.Button(new Rect((float)Screen.width * 0.65f, (float)Screen.height * 0.6f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
+					if (GUI.Button(new Rect(Screen.width * 0.65f, Screen.height * 0.6f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
 					{
 					}
 				}
@@ -322,23 +322,23 @@ public class MenuManager : MonoBehaviour
 				{
 					if (this.missionblink)
 					{
-						if (GUI.Button(new Rect((float)Screen.width * 0.65f, (float)Screen.height * 0.6f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
+						if (GUI.Button(new Rect(Screen.width * 0.65f, Screen.height * 0.6f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
 						{
 							this.LevelIndex = 8;
 						}
 					}
-					else if (GUI.Button(new Rect((float)Screen.width * 0.6475f, (float)Screen.height * 0.5975f, (float)Screen.width * 0.035f, (float)Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
+					else if (GUI.Button(new Rect(Screen.width * 0.6475f, Screen.height * 0.5975f, Screen.width * 0.035f, Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
 					{
 						this.LevelIndex = 8;
 					}
 				}
-				else if (GUI.Button(new Rect((float)Screen.width * 0.65f, (float)Screen.height * 0.6f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
+				else if (GUI.Button(new Rect(Screen.width * 0.65f, Screen.height * 0.6f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
 				{
 					this.LevelIndex = 8;
 				}
 				if (PlayerPrefs.GetInt("Level9") == 0)
 				{
-					if (GUI.Button(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.3f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
+					if (GUI.Button(new Rect(Screen.width * 0.3f, Screen.height * 0.3f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
 					{
 					}
 				}
@@ -346,23 +346,23 @@ public class MenuManager : MonoBehaviour
 				{
 					if (this.missionblink)
 					{
-						if (GUI.Button(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.3f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
+						if (GUI.Button(new Rect(Screen.width * 0.3f, Screen.height * 0.3f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
 						{
 							this.LevelIndex = 9;
 						}
 					}
-					else if (GUI.Button(new Rect((float)Screen.width * 0.2975f, (float)Screen.height * 0.2975f, (float)Screen.width * 0.035f, (float)Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
+					else if (GUI.Button(new Rect(Screen.width * 0.2975f, Screen.height * 0.2975f, Screen.width * 0.035f, Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
 					{
 						this.LevelIndex = 9;
 					}
 				}
-				else if (GUI.Button(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.3f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
+				else if (GUI.Button(new Rect(Screen.width * 0.3f, Screen.height * 0.3f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
 				{
 					this.LevelIndex = 9;
 				}
 				if (PlayerPrefs.GetInt("Level10") == 0)
 				{
-					if (GUI.Button(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.8f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
+					if (GUI.Button(new Rect(Screen.width * 0.3f, Screen.height * 0.8f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
 					{
 					}
 				}
@@ -370,23 +370,23 @@ public class MenuManager : MonoBehaviour
 				{
 					if (this.missionblink)
 					{
-						if (GUI.Button(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.8f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
+						if (GUI.Button(new Rect(Screen.width * 0.3f, Screen.height * 0.8f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
 						{
 							this.LevelIndex = 10;
 						}
 					}
-					else if (GUI.Button(new Rect((float)Screen.width * 0.2975f, (float)Screen.height * 0.7975f, (float)Screen.width * 0.035f, (float)Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
+					else if (GUI.Button(new Rect(Screen.width * 0.2975f, Screen.height * 0.7975f, Screen.width * 0.035f, Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
 					{
 						this.LevelIndex = 10;
 					}
 				}
-				else if (GUI.Button(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.8f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
+				else if (GUI.Button(new Rect(Screen.width * 0.3f, Screen.height * 0.8f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
 				{
 					this.LevelIndex = 10;
 				}
 				if (PlayerPrefs.GetInt("Level11") == 0)
 				{
-					if (GUI.Button(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.6f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
+					if (GUI.Button(new Rect(Screen.width * 0.3f, Screen.height * 0.6f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
 					{
 					}
 				}
@@ -394,23 +394,23 @@ public class MenuManager : MonoBehaviour
 				{
 					if (this.missionblink)
 					{
-						if (GUI.Button(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.6f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
+						if (GUI.Button(new Rect(Screen.width * 0.3f, Screen.height * 0.6f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
 						{
 							this.LevelIndex = 11;
 						}
 					}
-					else if (GUI.Button(new Rect((float)Screen.width * 0.2975f, (float)Screen.height * 0.5975f, (float)Screen.width * 0.035f, (float)Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
+					else if (GUI.Button(new Rect(Screen.width * 0.2975f, Screen.height * 0.5975f, Screen.width * 0.035f, Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
 					{
 						this.LevelIndex = 11;
 					}
 				}
-				else if (GUI.Button(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.6f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
+				else if (GUI.Button(new Rect(Screen.width * 0.3f, Screen.height * 0.6f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
 				{
 					this.LevelIndex = 11;
 				}
 				if (PlayerPrefs.GetInt("Level12") == 0)
 				{
-					if (GUI.Button(new Rect((float)Screen.width * 0.55f, (float)Screen.height * 0.4f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
+					if (GUI.Button(new Rect(Screen.width * 0.55f, Screen.height * 0.4f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
 					{
 					}
 				}
@@ -418,23 +418,23 @@ public class MenuManager : MonoBehaviour
 				{
 					if (this.missionblink)
 					{
-						if (GUI.Button(new Rect((float)Screen.width * 0.55f, (float)Screen.height * 0.4f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
+						if (GUI.Button(new Rect(Screen.width * 0.55f, Screen.height * 0.4f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
 						{
 							this.LevelIndex = 12;
 						}
 					}
-					else if (GUI.Button(new Rect((float)Screen.width * 0.5475f, (float)Screen.height * 0.3975f, (float)Screen.width * 0.035f, (float)Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
+					else if (GUI.Button(new Rect(Screen.width * 0.5475f, Screen.height * 0.3975f, Screen.width * 0.035f, Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
 					{
 						this.LevelIndex = 12;
 					}
 				}
-				else if (GUI.Button(new Rect((float)Screen.width * 0.55f, (float)Screen.height * 0.4f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
+				else if (GUI.Button(new Rect(Screen.width * 0.55f, Screen.height * 0.4f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
 				{
 					this.LevelIndex = 12;
 				}
 				if (PlayerPrefs.GetInt("Level13") == 0)
 				{
-					if (GUI.Button(new Rect((float)Screen.width * 0.7f, (float)Screen.height * 0.25f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
+					if (GUI.Button(new Rect(Screen.width * 0.7f, Screen.height * 0.25f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
 					{
 					}
 				}
@@ -442,23 +442,23 @@ public class MenuManager : MonoBehaviour
 				{
 					if (this.missionblink)
 					{
-						if (GUI.Button(new Rect((float)Screen.width * 0.7f, (float)Screen.height * 0.25f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
+						if (GUI.Button(new Rect(Screen.width * 0.7f, Screen.height * 0.25f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
 						{
 							this.LevelIndex = 13;
 						}
 					}
-					else if (GUI.Button(new Rect((float)Screen.width * 0.6975f, (float)Screen.height * 0.2475f, (float)Screen.width * 0.035f, (float)Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
+					else if (GUI.Button(new Rect(Screen.width * 0.6975f, Screen.height * 0.2475f, Screen.width * 0.035f, Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
 					{
 						this.LevelIndex = 13;
 					}
 				}
-				else if (GUI.Button(new Rect((float)Screen.width * 0.7f, (float)Screen.height * 0.25f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
+				else if (GUI.Button(new Rect(Screen.width * 0.7f, Screen.height * 0.25f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
 				{
 					this.LevelIndex = 13;
 				}
 				if (PlayerPrefs.GetInt("Level14") == 0)
 				{
-					if (GUI.Button(new Rect((float)Screen.width * 0.525f, (float)Screen.height * 0.3f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
+					if (GUI.Button(new Rect(Screen.width * 0.525f, Screen.height * 0.3f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
 					{
 					}
 				}
@@ -466,23 +466,23 @@ public class MenuManager : MonoBehaviour
 				{
 					if (this.missionblink)
 					{
-						if (GUI.Button(new Rect((float)Screen.width * 0.525f, (float)Screen.height * 0.3f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
+						if (GUI.Button(new Rect(Screen.width * 0.525f, Screen.height * 0.3f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
 						{
 							this.LevelIndex = 14;
 						}
 					}
-					else if (GUI.Button(new Rect((float)Screen.width * 0.5225f, (float)Screen.height * 0.2975f, (float)Screen.width * 0.035f, (float)Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
+					else if (GUI.Button(new Rect(Screen.width * 0.5225f, Screen.height * 0.2975f, Screen.width * 0.035f, Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
 					{
 						this.LevelIndex = 14;
 					}
 				}
-				else if (GUI.Button(new Rect((float)Screen.width * 0.525f, (float)Screen.height * 0.3f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
+				else if (GUI.Button(new Rect(Screen.width * 0.525f, Screen.height * 0.3f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
 				{
 					this.LevelIndex = 14;
 				}
 				if (PlayerPrefs.GetInt("Level15") == 0)
 				{
-					if (GUI.Button(new Rect((float)Screen.width * 0.35f, (float)Screen.height * 0.3f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
+					if (GUI.Button(new Rect(Screen.width * 0.35f, Screen.height * 0.3f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[6]))
 					{
 					}
 				}
@@ -490,27 +490,27 @@ public class MenuManager : MonoBehaviour
 				{
 					if (this.missionblink)
 					{
-						if (GUI.Button(new Rect((float)Screen.width * 0.35f, (float)Screen.height * 0.3f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
+						if (GUI.Button(new Rect(Screen.width * 0.35f, Screen.height * 0.3f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[23]))
 						{
 							this.LevelIndex = 15;
 						}
 					}
-					else if (GUI.Button(new Rect((float)Screen.width * 0.3475f, (float)Screen.height * 0.2975f, (float)Screen.width * 0.035f, (float)Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
+					else if (GUI.Button(new Rect(Screen.width * 0.3475f, Screen.height * 0.2975f, Screen.width * 0.035f, Screen.width * 0.035f), string.Empty, this.guiSkin.customStyles[23]))
 					{
 						this.LevelIndex = 15;
 					}
 				}
-				else if (GUI.Button(new Rect((float)Screen.width * 0.35f, (float)Screen.height * 0.3f, (float)Screen.width * 0.03f, (float)Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
+				else if (GUI.Button(new Rect(Screen.width * 0.35f, Screen.height * 0.3f, Screen.width * 0.03f, Screen.width * 0.03f), string.Empty, this.guiSkin.customStyles[7]))
 				{
 					this.LevelIndex = 15;
 				}
-				GUI.DrawTexture(new Rect((float)(Screen.width * 0), (float)Screen.height * 0.25f, (float)Screen.width * 0.3f, (float)Screen.height * 0.15f), this.greenDescription);
-				GUI.DrawTexture(new Rect((float)(Screen.width * 0), (float)Screen.height * 0.45f, (float)Screen.width * 0.3f, (float)Screen.height * 0.15f), this.yellowDescription);
+				GUI.DrawTexture(new Rect(Screen.width * 0, Screen.height * 0.25f, Screen.width * 0.3f, Screen.height * 0.15f), this.greenDescription);
+				GUI.DrawTexture(new Rect(Screen.width * 0, Screen.height * 0.45f, Screen.width * 0.3f, Screen.height * 0.15f), this.yellowDescription);
 				if (this.LevelIndex > 0)
 				{
-					GUI.DrawTexture(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.1f, (float)Screen.width * 0.4f, (float)Screen.height * 0.8f), this.missionBackground);
-					GUI.DrawTexture(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.4f, (float)Screen.width * 0.4f, (float)Screen.height * 0.2f), this.missions[this.LevelIndex - 1]);
-					if (GUI.Button(new Rect((float)Screen.width - (float)Screen.width * (float)this.closeButton.width * 0.001f, (float)Screen.height * 0.1f, (float)Screen.width * (float)this.closeButton.width * 0.001f, (float)Screen.height * (float)this.closeButton.height * 0.0017f), this.closeButton, this.guiSkin.customStyles[24]))
+					GUI.DrawTexture(new Rect(Screen.width * 0.6f, Screen.height * 0.1f, Screen.width * 0.4f, Screen.height * 0.8f), this.missionBackground);
+					GUI.DrawTexture(new Rect(Screen.width * 0.6f, Screen.height * 0.4f, Screen.width * 0.4f, Screen.height * 0.2f), this.missions[this.LevelIndex - 1]);
+					if (GUI.Button(new Rect(Screen.width - Screen.width * this.closeButton.width * 0.001f, Screen.height * 0.1f, Screen.width * this.closeButton.width * 0.001f, Screen.height * this.closeButton.height * 0.0017f), this.closeButton, this.guiSkin.customStyles[24]))
 					{
 						this.LevelIndex = 0;
 					}
@@ -518,14 +518,14 @@ public class MenuManager : MonoBehaviour
 			}
 			if (this.isNoAmmoTex)
 			{
-				GUI.DrawTexture(new Rect((float)Screen.width * 0.2f, (float)Screen.height * 0.2f, (float)Screen.width * 0.6f, (float)Screen.height * 0.6f), this.notEnoughAmmoBG);
-				if (GUI.Button(new Rect((float)Screen.width * 0.625f, (float)Screen.height * 0.65f, (float)Screen.width * 0.12f, (float)Screen.height * 0.05f), string.Empty, this.guiSkin.customStyles[26]))
+				GUI.DrawTexture(new Rect(Screen.width * 0.2f, Screen.height * 0.2f, Screen.width * 0.6f, Screen.height * 0.6f), this.notEnoughAmmoBG);
+				if (GUI.Button(new Rect(Screen.width * 0.625f, Screen.height * 0.65f, Screen.width * 0.12f, Screen.height * 0.05f), string.Empty, this.guiSkin.customStyles[26]))
 				{
 					this.isNoAmmoTex = false;
 					this.isStore = true;
 					this.selectionIndex = 1;
 				}
-				if (GUI.Button(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.65f, (float)Screen.width * 0.12f, (float)Screen.height * 0.05f), string.Empty, this.guiSkin.customStyles[25]))
+				if (GUI.Button(new Rect(Screen.width * 0.25f, Screen.height * 0.65f, Screen.width * 0.12f, Screen.height * 0.05f), string.Empty, this.guiSkin.customStyles[25]))
 				{
 					if (this.LevelIndex > 0)
 					{
@@ -550,7 +550,7 @@ public class MenuManager : MonoBehaviour
 			}
 			if (this.isStore)
 			{
-				if (GUI.Button(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.9f, (float)Screen.width * 0.21f, (float)Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[12]))
+				if (GUI.Button(new Rect(Screen.width * 0.6f, Screen.height * 0.9f, Screen.width * 0.21f, Screen.height * 0.1f), string.Empty, this.guiSkin.customStyles[12]))
 				{
 					this.isStore = false;
 					this.isMenu = true;
@@ -565,9 +565,9 @@ public class MenuManager : MonoBehaviour
 				}
 				if (this.selectionIndex == 0)
 				{
-					GUI.DrawTexture(new Rect((float)Screen.width * 0.125f, (float)Screen.height * 0.2f, (float)Screen.width * 0.75f, (float)Screen.height * 0.6f), this.healthBg);
-					GUI.Label(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.125f, (float)Screen.width * 0.03f, (float)Screen.height * 0.04f), "Health Packs: " + PlayerPrefs.GetInt("HealthPacks"), this.guiSkin.customStyles[16]);
-					if (GUI.Button(new Rect((float)Screen.width * 0.1255f, (float)Screen.height * 0.26f, (float)Screen.width * 0.235f, (float)Screen.height * 0.235f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect((float)Screen.width * 0.2859f, (float)Screen.height * 0.445f, (float)Screen.width * 0.08f, (float)Screen.height * 0.05f), string.Empty, this.storeguiSkin.customStyles[6]))
+					GUI.DrawTexture(new Rect(Screen.width * 0.125f, Screen.height * 0.2f, Screen.width * 0.75f, Screen.height * 0.6f), this.healthBg);
+					GUI.Label(new Rect(Screen.width * 0.4f, Screen.height * 0.125f, Screen.width * 0.03f, Screen.height * 0.04f), "Health Packs: " + PlayerPrefs.GetInt("HealthPacks"), this.guiSkin.customStyles[16]);
+					if (GUI.Button(new Rect(Screen.width * 0.1255f, Screen.height * 0.26f, Screen.width * 0.235f, Screen.height * 0.235f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect(Screen.width * 0.2859f, Screen.height * 0.445f, Screen.width * 0.08f, Screen.height * 0.05f), string.Empty, this.storeguiSkin.customStyles[6]))
 					{
 						if (PlayerPrefs.GetInt("Gold") >= this.healthbuyvalue[0])
 						{
@@ -575,7 +575,7 @@ public class MenuManager : MonoBehaviour
 							PlayerPrefs.SetInt("Gold", PlayerPrefs.GetInt("Gold") - this.healthbuyvalue[0]);
 						}
 					}
-					if (GUI.Button(new Rect((float)Screen.width * 0.3775f, (float)Screen.height * 0.26f, (float)Screen.width * 0.235f, (float)Screen.height * 0.235f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect((float)Screen.width * 0.535f, (float)Screen.height * 0.445f, (float)Screen.width * 0.08f, (float)Screen.height * 0.05f), string.Empty, this.storeguiSkin.customStyles[7]))
+					if (GUI.Button(new Rect(Screen.width * 0.3775f, Screen.height * 0.26f, Screen.width * 0.235f, Screen.height * 0.235f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect(Screen.width * 0.535f, Screen.height * 0.445f, Screen.width * 0.08f, Screen.height * 0.05f), string.Empty, this.storeguiSkin.customStyles[7]))
 					{
 						if (PlayerPrefs.GetInt("Gold") >= this.healthbuyvalue[1])
 						{
@@ -583,7 +583,7 @@ public class MenuManager : MonoBehaviour
 							PlayerPrefs.SetInt("Gold", PlayerPrefs.GetInt("Gold") - this.healthbuyvalue[1]);
 						}
 					}
-					if (GUI.Button(new Rect((float)Screen.width * 0.635f, (float)Screen.height * 0.26f, (float)Screen.width * 0.235f, (float)Screen.height * 0.235f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect((float)Screen.width * 0.795f, (float)Screen.height * 0.445f, (float)Screen.width * 0.08f, (float)Screen.height * 0.05f), string.Empty, this.storeguiSkin.customStyles[8]))
+					if (GUI.Button(new Rect(Screen.width * 0.635f, Screen.height * 0.26f, Screen.width * 0.235f, Screen.height * 0.235f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect(Screen.width * 0.795f, Screen.height * 0.445f, Screen.width * 0.08f, Screen.height * 0.05f), string.Empty, this.storeguiSkin.customStyles[8]))
 					{
 						if (PlayerPrefs.GetInt("Gold") >= this.healthbuyvalue[2])
 						{
@@ -591,7 +591,7 @@ public class MenuManager : MonoBehaviour
 							PlayerPrefs.SetInt("Gold", PlayerPrefs.GetInt("Gold") - this.healthbuyvalue[2]);
 						}
 					}
-					if (GUI.Button(new Rect((float)Screen.width * 0.125f, (float)Screen.height * 0.56f, (float)Screen.width * 0.235f, (float)Screen.height * 0.235f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect((float)Screen.width * 0.2859f, (float)Screen.height * 0.75f, (float)Screen.width * 0.08f, (float)Screen.height * 0.05f), string.Empty, this.storeguiSkin.customStyles[9]))
+					if (GUI.Button(new Rect(Screen.width * 0.125f, Screen.height * 0.56f, Screen.width * 0.235f, Screen.height * 0.235f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect(Screen.width * 0.2859f, Screen.height * 0.75f, Screen.width * 0.08f, Screen.height * 0.05f), string.Empty, this.storeguiSkin.customStyles[9]))
 					{
 						if (PlayerPrefs.GetInt("Gold") >= this.healthbuyvalue[3])
 						{
@@ -599,7 +599,7 @@ public class MenuManager : MonoBehaviour
 							PlayerPrefs.SetInt("Gold", PlayerPrefs.GetInt("Gold") - this.healthbuyvalue[3]);
 						}
 					}
-					if (GUI.Button(new Rect((float)Screen.width * 0.3775f, (float)Screen.height * 0.56f, (float)Screen.width * 0.235f, (float)Screen.height * 0.235f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect((float)Screen.width * 0.535f, (float)Screen.height * 0.75f, (float)Screen.width * 0.08f, (float)Screen.height * 0.05f), string.Empty, this.storeguiSkin.customStyles[10]))
+					if (GUI.Button(new Rect(Screen.width * 0.3775f, Screen.height * 0.56f, Screen.width * 0.235f, Screen.height * 0.235f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect(Screen.width * 0.535f, Screen.height * 0.75f, Screen.width * 0.08f, Screen.height * 0.05f), string.Empty, this.storeguiSkin.customStyles[10]))
 					{
 						if (PlayerPrefs.GetInt("Gold") >= this.healthbuyvalue[4])
 						{
@@ -607,7 +607,7 @@ public class MenuManager : MonoBehaviour
 							PlayerPrefs.SetInt("Gold", PlayerPrefs.GetInt("Gold") - this.healthbuyvalue[4]);
 						}
 					}
-					if (GUI.Button(new Rect((float)Screen.width * 0.635f, (float)Screen.height * 0.56f, (float)Screen.width * 0.235f, (float)Screen.height * 0.235f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect((float)Screen.width * 0.795f, (float)Screen.height * 0.75f, (float)Screen.width * 0.08f, (float)Screen.height * 0.05f), string.Empty, this.storeguiSkin.customStyles[11]))
+					if (GUI.Button(new Rect(Screen.width * 0.635f, Screen.height * 0.56f, Screen.width * 0.235f, Screen.height * 0.235f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect(Screen.width * 0.795f, Screen.height * 0.75f, Screen.width * 0.08f, Screen.height * 0.05f), string.Empty, this.storeguiSkin.customStyles[11]))
 					{
 						if (PlayerPrefs.GetInt("Gold") >= this.healthbuyvalue[5])
 						{
@@ -618,9 +618,9 @@ public class MenuManager : MonoBehaviour
 				}
 				if (this.selectionIndex == 1)
 				{
-					GUI.DrawTexture(new Rect((float)Screen.width * 0.125f, (float)Screen.height * 0.2f, (float)Screen.width * 0.75f, (float)Screen.height * 0.6f), this.AmmoBg);
-					GUI.Label(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.125f, (float)Screen.width * 0.03f, (float)Screen.height * 0.04f), "Ammo (Bullets): " + PlayerPrefs.GetInt("AmmoPacks"), this.guiSkin.customStyles[16]);
-					if (GUI.Button(new Rect((float)Screen.width * 0.1255f, (float)Screen.height * 0.26f, (float)Screen.width * 0.235f, (float)Screen.height * 0.235f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect((float)Screen.width * 0.2859f, (float)Screen.height * 0.445f, (float)Screen.width * 0.08f, (float)Screen.height * 0.05f), string.Empty, this.storeguiSkin.customStyles[0]))
+					GUI.DrawTexture(new Rect(Screen.width * 0.125f, Screen.height * 0.2f, Screen.width * 0.75f, Screen.height * 0.6f), this.AmmoBg);
+					GUI.Label(new Rect(Screen.width * 0.4f, Screen.height * 0.125f, Screen.width * 0.03f, Screen.height * 0.04f), "Ammo (Bullets): " + PlayerPrefs.GetInt("AmmoPacks"), this.guiSkin.customStyles[16]);
+					if (GUI.Button(new Rect(Screen.width * 0.1255f, Screen.height * 0.26f, Screen.width * 0.235f, Screen.height * 0.235f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect(Screen.width * 0.2859f, Screen.height * 0.445f, Screen.width * 0.08f, Screen.height * 0.05f), string.Empty, this.storeguiSkin.customStyles[0]))
 					{
 						if (PlayerPrefs.GetInt("Gold") >= this.ammobuyvalue[0])
 						{
@@ -628,7 +628,7 @@ public class MenuManager : MonoBehaviour
 							PlayerPrefs.SetInt("Gold", PlayerPrefs.GetInt("Gold") - this.ammobuyvalue[0]);
 						}
 					}
-					if (GUI.Button(new Rect((float)Screen.width * 0.3775f, (float)Screen.height * 0.26f, (float)Screen.width * 0.235f, (float)Screen.height * 0.235f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect((float)Screen.width * 0.535f, (float)Screen.height * 0.445f, (float)Screen.width * 0.08f, (float)Screen.height * 0.05f), string.Empty, this.storeguiSkin.customStyles[1]))
+					if (GUI.Button(new Rect(Screen.width * 0.3775f, Screen.height * 0.26f, Screen.width * 0.235f, Screen.height * 0.235f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect(Screen.width * 0.535f, Screen.height * 0.445f, Screen.width * 0.08f, Screen.height * 0.05f), string.Empty, this.storeguiSkin.customStyles[1]))
 					{
 						if (PlayerPrefs.GetInt("Gold") >= this.ammobuyvalue[1])
 						{
@@ -636,7 +636,7 @@ public class MenuManager : MonoBehaviour
 							PlayerPrefs.SetInt("Gold", PlayerPrefs.GetInt("Gold") - this.ammobuyvalue[1]);
 						}
 					}
-					if (GUI.Button(new Rect((float)Screen.width * 0.635f, (float)Screen.height * 0.26f, (float)Screen.width * 0.235f, (float)Screen.height * 0.235f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect((float)Screen.width * 0.795f, (float)Screen.height * 0.445f, (float)Screen.width * 0.08f, (float)Screen.height * 0.05f), string.Empty, this.storeguiSkin.customStyles[2]))
+					if (GUI.Button(new Rect(Screen.width * 0.635f, Screen.height * 0.26f, Screen.width * 0.235f, Screen.height * 0.235f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect(Screen.width * 0.795f, Screen.height * 0.445f, Screen.width * 0.08f, Screen.height * 0.05f), string.Empty, this.storeguiSkin.customStyles[2]))
 					{
 						if (PlayerPrefs.GetInt("Gold") >= this.ammobuyvalue[2])
 						{
@@ -644,7 +644,7 @@ public class MenuManager : MonoBehaviour
 							PlayerPrefs.SetInt("Gold", PlayerPrefs.GetInt("Gold") - this.ammobuyvalue[2]);
 						}
 					}
-					if (GUI.Button(new Rect((float)Screen.width * 0.1255f, (float)Screen.height * 0.56f, (float)Screen.width * 0.235f, (float)Screen.height * 0.235f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect((float)Screen.width * 0.2859f, (float)Screen.height * 0.75f, (float)Screen.width * 0.08f, (float)Screen.height * 0.05f), string.Empty, this.storeguiSkin.customStyles[3]))
+					if (GUI.Button(new Rect(Screen.width * 0.1255f, Screen.height * 0.56f, Screen.width * 0.235f, Screen.height * 0.235f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect(Screen.width * 0.2859f, Screen.height * 0.75f, Screen.width * 0.08f, Screen.height * 0.05f), string.Empty, this.storeguiSkin.customStyles[3]))
 					{
 						if (PlayerPrefs.GetInt("Gold") >= this.ammobuyvalue[3])
 						{
@@ -652,7 +652,7 @@ public class MenuManager : MonoBehaviour
 							PlayerPrefs.SetInt("Gold", PlayerPrefs.GetInt("Gold") - this.ammobuyvalue[3]);
 						}
 					}
-					if (GUI.Button(new Rect((float)Screen.width * 0.3775f, (float)Screen.height * 0.56f, (float)Screen.width * 0.235f, (float)Screen.height * 0.235f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect((float)Screen.width * 0.535f, (float)Screen.height * 0.75f, (float)Screen.width * 0.08f, (float)Screen.height * 0.05f), string.Empty, this.storeguiSkin.customStyles[4]))
+					if (GUI.Button(new Rect(Screen.width * 0.3775f, Screen.height * 0.56f, Screen.width * 0.235f, Screen.height * 0.235f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect(Screen.width * 0.535f, Screen.height * 0.75f, Screen.width * 0.08f, Screen.height * 0.05f), string.Empty, this.storeguiSkin.customStyles[4]))
 					{
 						if (PlayerPrefs.GetInt("Gold") >= this.ammobuyvalue[4])
 						{
@@ -660,7 +660,7 @@ public class MenuManager : MonoBehaviour
 							PlayerPrefs.SetInt("Gold", PlayerPrefs.GetInt("Gold") - this.ammobuyvalue[4]);
 						}
 					}
-					if (GUI.Button(new Rect((float)Screen.width * 0.635f, (float)Screen.height * 0.56f, (float)Screen.width * 0.235f, (float)Screen.height * 0.235f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect((float)Screen.width * 0.795f, (float)Screen.height * 0.75f, (float)Screen.width * 0.08f, (float)Screen.height * 0.05f), string.Empty, this.storeguiSkin.customStyles[5]))
+					if (GUI.Button(new Rect(Screen.width * 0.635f, Screen.height * 0.56f, Screen.width * 0.235f, Screen.height * 0.235f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect(Screen.width * 0.795f, Screen.height * 0.75f, Screen.width * 0.08f, Screen.height * 0.05f), string.Empty, this.storeguiSkin.customStyles[5]))
 					{
 						if (PlayerPrefs.GetInt("Gold") >= this.ammobuyvalue[5])
 						{
@@ -671,8 +671,8 @@ public class MenuManager : MonoBehaviour
 				}
 				if (this.selectionIndex == 2)
 				{
-					GUI.DrawTexture(new Rect((float)Screen.width * 0.1f, (float)Screen.height * 0.35f, (float)Screen.width * 0.8f, (float)Screen.height * 0.3f), this.goldconversionBg);
-					if (GUI.Button(new Rect((float)Screen.width * 0.1f, (float)Screen.height * 0.35f, (float)Screen.width * 0.25f, (float)Screen.height * 0.3f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect((float)Screen.width * 0.2565f, (float)Screen.height * 0.5785f, (float)Screen.width * 0.1f, (float)Screen.height * 0.07f), string.Empty, this.storeguiSkin.customStyles[12]))
+					GUI.DrawTexture(new Rect(Screen.width * 0.1f, Screen.height * 0.35f, Screen.width * 0.8f, Screen.height * 0.3f), this.goldconversionBg);
+					if (GUI.Button(new Rect(Screen.width * 0.1f, Screen.height * 0.35f, Screen.width * 0.25f, Screen.height * 0.3f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect(Screen.width * 0.2565f, Screen.height * 0.5785f, Screen.width * 0.1f, Screen.height * 0.07f), string.Empty, this.storeguiSkin.customStyles[12]))
 					{
 						if (PlayerPrefs.GetInt("Cash") >= 100)
 						{
@@ -680,7 +680,7 @@ public class MenuManager : MonoBehaviour
 							PlayerPrefs.SetInt("Cash", PlayerPrefs.GetInt("Cash") - 100);
 						}
 					}
-					if (GUI.Button(new Rect((float)Screen.width * 0.37f, (float)Screen.height * 0.35f, (float)Screen.width * 0.25f, (float)Screen.height * 0.3f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect((float)Screen.width * 0.5225f, (float)Screen.height * 0.5785f, (float)Screen.width * 0.1f, (float)Screen.height * 0.07f), string.Empty, this.storeguiSkin.customStyles[13]))
+					if (GUI.Button(new Rect(Screen.width * 0.37f, Screen.height * 0.35f, Screen.width * 0.25f, Screen.height * 0.3f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect(Screen.width * 0.5225f, Screen.height * 0.5785f, Screen.width * 0.1f, Screen.height * 0.07f), string.Empty, this.storeguiSkin.customStyles[13]))
 					{
 						if (PlayerPrefs.GetInt("Cash") >= 300)
 						{
@@ -688,7 +688,7 @@ public class MenuManager : MonoBehaviour
 							PlayerPrefs.SetInt("Cash", PlayerPrefs.GetInt("Cash") - 300);
 						}
 					}
-					if (GUI.Button(new Rect((float)Screen.width * 0.645f, (float)Screen.height * 0.35f, (float)Screen.width * 0.25f, (float)Screen.height * 0.3f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect((float)Screen.width * 0.8f, (float)Screen.height * 0.5785f, (float)Screen.width * 0.1f, (float)Screen.height * 0.07f), string.Empty, this.storeguiSkin.customStyles[14]))
+					if (GUI.Button(new Rect(Screen.width * 0.645f, Screen.height * 0.35f, Screen.width * 0.25f, Screen.height * 0.3f), string.Empty, this.storeguiSkin.customStyles[15]) || GUI.Button(new Rect(Screen.width * 0.8f, Screen.height * 0.5785f, Screen.width * 0.1f, Screen.height * 0.07f), string.Empty, this.storeguiSkin.customStyles[14]))
 					{
 						if (PlayerPrefs.GetInt("Cash") >= 500)
 						{
@@ -697,7 +697,7 @@ public class MenuManager : MonoBehaviour
 						}
 					}
 				}
-				if (GUI.Button(new Rect((float)Screen.width * 0.02f, (float)Screen.height * 0.01f, (float)Screen.height * 0.07f, (float)Screen.height * 0.07f), string.Empty, this.guiSkin.customStyles[13]))
+				if (GUI.Button(new Rect(Screen.width * 0.02f, Screen.height * 0.01f, Screen.height * 0.07f, Screen.height * 0.07f), string.Empty, this.guiSkin.customStyles[13]))
 				{
 					this.isStore = false;
 					this.isMenu = true;
@@ -707,18 +707,18 @@ public class MenuManager : MonoBehaviour
 		}
 		if (this.isEnergyRefillPrompt)
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.5f - (float)Screen.width * 0.001f * (float)this.refillEnergyTex.width / 2f, (float)Screen.height * 0.5f - (float)Screen.height * 0.0017f * (float)this.refillEnergyTex.height / 2f, (float)Screen.width * 0.001f * (float)this.refillEnergyTex.width, (float)Screen.height * 0.0017f * (float)this.refillEnergyTex.height), this.refillEnergyTex);
+			GUI.DrawTexture(new Rect(Screen.width * 0.5f - Screen.width * 0.001f * this.refillEnergyTex.width / 2f, Screen.height * 0.5f - Screen.height * 0.0017f * this.refillEnergyTex.height / 2f, Screen.width * 0.001f * this.refillEnergyTex.width, Screen.height * 0.0017f * this.refillEnergyTex.height), this.refillEnergyTex);
 		}
 		if (this.isEnergyRefill)
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.2f, (float)Screen.height * 0.2f, (float)Screen.width * 0.6f, (float)Screen.height * 0.6f), this.energyBg);
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.675f, (float)Screen.height * 0.485f, (float)Screen.height * 0.12f, (float)Screen.height * 0.05f), this.energyBuyValue);
-			if (GUI.Button(new Rect((float)Screen.width * 0.65f, (float)Screen.height * 0.65f, (float)Screen.width * 0.125f, (float)Screen.height * 0.04f), string.Empty, this.guiSkin.customStyles[14]) && PlayerPrefs.GetInt("Gold") >= 2 && PlayerPrefs.GetInt("EnergyValue") < 5)
+			GUI.DrawTexture(new Rect(Screen.width * 0.2f, Screen.height * 0.2f, Screen.width * 0.6f, Screen.height * 0.6f), this.energyBg);
+			GUI.DrawTexture(new Rect(Screen.width * 0.675f, Screen.height * 0.485f, Screen.height * 0.12f, Screen.height * 0.05f), this.energyBuyValue);
+			if (GUI.Button(new Rect(Screen.width * 0.65f, Screen.height * 0.65f, Screen.width * 0.125f, Screen.height * 0.04f), string.Empty, this.guiSkin.customStyles[14]) && PlayerPrefs.GetInt("Gold") >= 2 && PlayerPrefs.GetInt("EnergyValue") < 5)
 			{
 				PlayerPrefs.SetInt("EnergyValue", PlayerPrefs.GetInt("EnergyValue") + 1);
 				PlayerPrefs.SetInt("Gold", PlayerPrefs.GetInt("Gold") - 2);
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.65f, (float)Screen.width * 0.125f, (float)Screen.height * 0.04f), string.Empty, this.guiSkin.customStyles[15]))
+			if (GUI.Button(new Rect(Screen.width * 0.25f, Screen.height * 0.65f, Screen.width * 0.125f, Screen.height * 0.04f), string.Empty, this.guiSkin.customStyles[15]))
 			{
 				this.isEnergyRefill = false;
 				this.isMenu = true;
@@ -726,44 +726,44 @@ public class MenuManager : MonoBehaviour
 		}
 		if (this.isSettings)
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width * 0f, (float)Screen.height * 0f, (float)Screen.width * 1f, (float)Screen.height * 1f), this.blueTScreen);
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.2f, (float)Screen.height * 0.2f, (float)Screen.width * 0.6f, (float)Screen.height * 0.6f), this.settingsbg);
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.22f, (float)Screen.height * 0.35f, (float)Screen.width * 0.09f, (float)Screen.height * 0.03f), this.soundbg);
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.42f, (float)Screen.height * 0.35f, (float)Screen.width * 0.14f, (float)Screen.height * 0.03f), this.sensitivitybg);
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.65f, (float)Screen.height * 0.35f, (float)Screen.width * 0.09f, (float)Screen.height * 0.03f), this.musicbg);
+			GUI.DrawTexture(new Rect(Screen.width * 0f, Screen.height * 0f, Screen.width * 1f, Screen.height * 1f), this.blueTScreen);
+			GUI.DrawTexture(new Rect(Screen.width * 0.2f, Screen.height * 0.2f, Screen.width * 0.6f, Screen.height * 0.6f), this.settingsbg);
+			GUI.DrawTexture(new Rect(Screen.width * 0.22f, Screen.height * 0.35f, Screen.width * 0.09f, Screen.height * 0.03f), this.soundbg);
+			GUI.DrawTexture(new Rect(Screen.width * 0.42f, Screen.height * 0.35f, Screen.width * 0.14f, Screen.height * 0.03f), this.sensitivitybg);
+			GUI.DrawTexture(new Rect(Screen.width * 0.65f, Screen.height * 0.35f, Screen.width * 0.09f, Screen.height * 0.03f), this.musicbg);
 			if (PlayerPrefs.GetInt("Sound") == 1)
 			{
-				GUI.DrawTexture(new Rect((float)Screen.width * 0.21f, (float)Screen.height * 0.41f, (float)Screen.width * 0.05f, (float)Screen.height * 0.05f), this.buttonbg);
+				GUI.DrawTexture(new Rect(Screen.width * 0.21f, Screen.height * 0.41f, Screen.width * 0.05f, Screen.height * 0.05f), this.buttonbg);
 			}
 			else
 			{
-				GUI.DrawTexture(new Rect((float)Screen.width * 0.27f, (float)Screen.height * 0.41f, (float)Screen.width * 0.05f, (float)Screen.height * 0.05f), this.buttonbg);
+				GUI.DrawTexture(new Rect(Screen.width * 0.27f, Screen.height * 0.41f, Screen.width * 0.05f, Screen.height * 0.05f), this.buttonbg);
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.28f, (float)Screen.height * 0.42f, (float)Screen.width * 0.03f, (float)Screen.height * 0.03f), string.Empty, this.guiSkin.customStyles[18]))
+			if (GUI.Button(new Rect(Screen.width * 0.28f, Screen.height * 0.42f, Screen.width * 0.03f, Screen.height * 0.03f), string.Empty, this.guiSkin.customStyles[18]))
 			{
 				PlayerPrefs.SetInt("Sound", 0);
 				PlayerPrefs.Save();
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.22f, (float)Screen.height * 0.42f, (float)Screen.width * 0.03f, (float)Screen.height * 0.03f), string.Empty, this.guiSkin.customStyles[17]))
+			if (GUI.Button(new Rect(Screen.width * 0.22f, Screen.height * 0.42f, Screen.width * 0.03f, Screen.height * 0.03f), string.Empty, this.guiSkin.customStyles[17]))
 			{
 				PlayerPrefs.SetInt("Sound", 1);
 				PlayerPrefs.Save();
 			}
 			if (PlayerPrefs.GetInt("Music") == 1)
 			{
-				GUI.DrawTexture(new Rect((float)Screen.width * 0.64f, (float)Screen.height * 0.41f, (float)Screen.width * 0.05f, (float)Screen.height * 0.05f), this.buttonbg);
+				GUI.DrawTexture(new Rect(Screen.width * 0.64f, Screen.height * 0.41f, Screen.width * 0.05f, Screen.height * 0.05f), this.buttonbg);
 			}
 			else
 			{
-				GUI.DrawTexture(new Rect((float)Screen.width * 0.71f, (float)Screen.height * 0.41f, (float)Screen.width * 0.05f, (float)Screen.height * 0.05f), this.buttonbg);
+				GUI.DrawTexture(new Rect(Screen.width * 0.71f, Screen.height * 0.41f, Screen.width * 0.05f, Screen.height * 0.05f), this.buttonbg);
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.72f, (float)Screen.height * 0.42f, (float)Screen.width * 0.03f, (float)Screen.height * 0.03f), string.Empty, this.guiSkin.customStyles[18]))
+			if (GUI.Button(new Rect(Screen.width * 0.72f, Screen.height * 0.42f, Screen.width * 0.03f, Screen.height * 0.03f), string.Empty, this.guiSkin.customStyles[18]))
 			{
 				PlayerPrefs.SetInt("Music", 0);
 				AudioListener.volume = 0f;
 				PlayerPrefs.Save();
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.65f, (float)Screen.height * 0.42f, (float)Screen.width * 0.03f, (float)Screen.height * 0.03f), string.Empty, this.guiSkin.customStyles[17]))
+			if (GUI.Button(new Rect(Screen.width * 0.65f, Screen.height * 0.42f, Screen.width * 0.03f, Screen.height * 0.03f), string.Empty, this.guiSkin.customStyles[17]))
 			{
 				PlayerPrefs.SetInt("Music", 1);
 				AudioListener.volume = 1f;
@@ -771,29 +771,29 @@ public class MenuManager : MonoBehaviour
 			}
 			if (PlayerPrefs.GetInt("Sensitivity") == 0)
 			{
-				GUI.DrawTexture(new Rect((float)Screen.width * 0.39f, (float)Screen.height * 0.41f, (float)Screen.width * 0.05f, (float)Screen.height * 0.05f), this.buttonbg);
+				GUI.DrawTexture(new Rect(Screen.width * 0.39f, Screen.height * 0.41f, Screen.width * 0.05f, Screen.height * 0.05f), this.buttonbg);
 			}
 			else if (PlayerPrefs.GetInt("Sensitivity") == 1)
 			{
-				GUI.DrawTexture(new Rect((float)Screen.width * 0.465f, (float)Screen.height * 0.41f, (float)Screen.width * 0.05f, (float)Screen.height * 0.05f), this.buttonbg);
+				GUI.DrawTexture(new Rect(Screen.width * 0.465f, Screen.height * 0.41f, Screen.width * 0.05f, Screen.height * 0.05f), this.buttonbg);
 			}
 			else
 			{
-				GUI.DrawTexture(new Rect((float)Screen.width * 0.54f, (float)Screen.height * 0.41f, (float)Screen.width * 0.05f, (float)Screen.height * 0.05f), this.buttonbg);
+				GUI.DrawTexture(new Rect(Screen.width * 0.54f, Screen.height * 0.41f, Screen.width * 0.05f, Screen.height * 0.05f), this.buttonbg);
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.4f, (float)Screen.height * 0.42f, (float)Screen.width * 0.03f, (float)Screen.height * 0.03f), string.Empty, this.guiSkin.customStyles[19]))
+			if (GUI.Button(new Rect(Screen.width * 0.4f, Screen.height * 0.42f, Screen.width * 0.03f, Screen.height * 0.03f), string.Empty, this.guiSkin.customStyles[19]))
 			{
 				PlayerPrefs.SetInt("Sensitivity", 0);
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.475f, (float)Screen.height * 0.42f, (float)Screen.width * 0.03f, (float)Screen.height * 0.03f), string.Empty, this.guiSkin.customStyles[20]))
+			if (GUI.Button(new Rect(Screen.width * 0.475f, Screen.height * 0.42f, Screen.width * 0.03f, Screen.height * 0.03f), string.Empty, this.guiSkin.customStyles[20]))
 			{
 				PlayerPrefs.SetInt("Sensitivity", 1);
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.55f, (float)Screen.height * 0.42f, (float)Screen.width * 0.03f, (float)Screen.height * 0.03f), string.Empty, this.guiSkin.customStyles[21]))
+			if (GUI.Button(new Rect(Screen.width * 0.55f, Screen.height * 0.42f, Screen.width * 0.03f, Screen.height * 0.03f), string.Empty, this.guiSkin.customStyles[21]))
 			{
 				PlayerPrefs.SetInt("Sensitivity", 2);
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.65f, (float)Screen.height * 0.65f, (float)Screen.width * 0.12f, (float)Screen.height * 0.05f), string.Empty, this.guiSkin.customStyles[15]))
+			if (GUI.Button(new Rect(Screen.width * 0.65f, Screen.height * 0.65f, Screen.width * 0.12f, Screen.height * 0.05f), string.Empty, this.guiSkin.customStyles[15]))
 			{
 				this.isSettings = false;
 				this.isMenu = true;
@@ -801,7 +801,7 @@ public class MenuManager : MonoBehaviour
 		}
 		if (this.ishelp)
 		{
-			GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), this.helpImage);
+			GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), this.helpImage);
 			if (Input.anyKey)
 			{
 				this.ishelp = false;
@@ -810,15 +810,15 @@ public class MenuManager : MonoBehaviour
 		}
 		if (this.isExit)
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width * 0f, (float)Screen.height * 0f, (float)Screen.width * 1f, (float)Screen.height * 1f), this.blueTScreen);
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.2f, (float)Screen.height * 0.2f, (float)Screen.width * 0.6f, (float)Screen.height * 0.6f), this.exitbg);
-			if (GUI.Button(new Rect((float)Screen.width * 0.625f, (float)Screen.height * 0.65f, (float)Screen.width * 0.12f, (float)Screen.height * 0.05f), string.Empty, this.guiSkin.customStyles[10]))
+			GUI.DrawTexture(new Rect(Screen.width * 0f, Screen.height * 0f, Screen.width * 1f, Screen.height * 1f), this.blueTScreen);
+			GUI.DrawTexture(new Rect(Screen.width * 0.2f, Screen.height * 0.2f, Screen.width * 0.6f, Screen.height * 0.6f), this.exitbg);
+			if (GUI.Button(new Rect(Screen.width * 0.625f, Screen.height * 0.65f, Screen.width * 0.12f, Screen.height * 0.05f), string.Empty, this.guiSkin.customStyles[10]))
 			{
 				Application.Quit();
 				PlayerPrefs.SetInt("Authenticated", 0);
 				PlayerPrefs.SetInt("A", 0);
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.3f, (float)Screen.height * 0.65f, (float)Screen.width * 0.12f, (float)Screen.height * 0.05f), string.Empty, this.guiSkin.customStyles[11]))
+			if (GUI.Button(new Rect(Screen.width * 0.3f, Screen.height * 0.65f, Screen.width * 0.12f, Screen.height * 0.05f), string.Empty, this.guiSkin.customStyles[11]))
 			{
 				this.isExit = false;
 				this.isMenu = true;
