@@ -42,8 +42,7 @@ public class BulletFireScript : MonoBehaviour {
 			forward = cameraShifter.transform.position - bullets.transform.position;
 		}
 		//ADJUST THE DIRECTION
-		int num = Random.Range (0, 3);
-		switch (num) {
+		switch (Random.Range (0, 3)) {
 		case 0:
 			forward.x = forward.x - 0.3f;
 			break;

@@ -67,10 +67,7 @@ public class DB : MonoBehaviour {
         yield return www;
         if (www.error == null && www.text.Split(',').Length > onRewardVideoPlace)
         {
-            string dataString = string.Empty;
-            dataString = www.text;
-            string[] splitDataString = null;
-            splitDataString = dataString.Split(',');
+            string[] splitDataString = www.text.Split(',');
 
             PlayerPrefs.SetString("onLoad", splitDataString[onLoadPlace]);
             PlayerPrefs.SetString("onPause", splitDataString[onPausePlace]);

@@ -12,7 +12,7 @@ public class Flickering : MonoBehaviour {
 		_lights = new Light[list.Length];
 		for(int i = 0;i < list.Length;i++)
 		{
-			_lights[i] = (Light)list[i].GetComponent<Light>();
+			_lights[i] = list[i].GetComponent<Light>();
 		}
 		InvokeRepeating ("Blink", .1f, 1f);
     }

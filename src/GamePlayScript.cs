@@ -144,9 +144,6 @@ public class GamePlayScript : MonoBehaviour {
 
 	void RequestInterstitial()
 	{
-		
-		string adUnitId = "YOUR_AD_UNIT_ID";
-	
 	}
 	
 	// Use this for initialization
@@ -347,7 +344,6 @@ public class GamePlayScript : MonoBehaviour {
 	{
 		GUI.skin = pauseMenuSkin;
 		GUI.depth = 0;
-		int volumeOption;
 
 		// Display Pause Menu with the options such as sound, sensitivity and Music
 		if (isPauseDialogue && !isQuit) 
@@ -397,8 +393,7 @@ public class GamePlayScript : MonoBehaviour {
 			}
 			
 			// Display sensitivity options for LOW MEDIUM or HIGH
-			volumeOption = PlayerPrefs.GetInt ("Sensitivity");
-			switch(volumeOption)
+			switch(PlayerPrefs.GetInt ("Sensitivity"))
 			{
 				
 			case 0 : 

@@ -199,7 +199,7 @@ private bool fire=true;
 		            _me.rotation = Quaternion.Slerp(_me.rotation,	Quaternion.LookRotation(player.position - _me.position),	Time.deltaTime 	* 9.0f);      
          	        _me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);                   
                     Vector3 forward1 = _me.TransformDirection(0,0, localSpeed);
-					rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z)+ forward1 * Time.deltaTime);
+					rigidbody.MovePosition(rigidbody.position + forward1 * Time.deltaTime);
 			
 		                // Needs a StatusSniper on this object. While it reports a hit animation,
 		                // the attack clip isn't restarted, so the hit reaction stays visible.

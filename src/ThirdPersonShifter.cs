@@ -248,10 +248,9 @@ public class ThirdPersonShifter : MonoBehaviour
 
 		} else {
 			ThirdPersonPlayer.animation.CrossFade (animationToPlay.name, 0.1f, PlayMode.StopAll);
-			Vector3 point1 =	point.position;
 			// Facing is re-aimed at the target every frame, so Translate along local forward
 			// always heads straight at it.
-			ThirdPersonObject.transform.forward = (point1 - ThirdPersonObject.transform.position);
+			ThirdPersonObject.transform.forward = (point.position - ThirdPersonObject.transform.position);
 			ThirdPersonPlayer.transform.forward = ThirdPersonObject.transform.forward;
 			ThirdPersonObject.transform.Translate (Vector3.forward * runningSpeed * Time.deltaTime);
 		}

@@ -39,9 +39,7 @@ public class enimieslength : MonoBehaviour
 		// LevelClear is reset each time a scene starts, while CurrentLevel is written here only if
 		// it has never been saved.
 		PlayerPrefs.SetInt ("LevelClear", 0);
-			GameObject[] gos;
-			gos = GameObject.FindGameObjectsWithTag ("Enemy");
-			enemiesLeft = gos.Length;
+			enemiesLeft = GameObject.FindGameObjectsWithTag ("Enemy").Length;
 			count = 1;
 			if (PlayerPrefs.HasKey ("CurrentLevel") == false) {
 				PlayerPrefs.SetInt ("CurrentLevel", Application.loadedLevel);
@@ -60,9 +58,7 @@ public class enimieslength : MonoBehaviour
 				gunHandle.enabled = false;
 				isHideCrossOver = true;
 			}
-			GameObject[] gos;
-			gos = GameObject.FindGameObjectsWithTag ("Enemy");
-			enemiesLeft = gos.Length;
+			enemiesLeft = GameObject.FindGameObjectsWithTag ("Enemy").Length;
 	
 	}
 
