@@ -5,11 +5,11 @@ public class AdCallerScript : MonoBehaviour {
 	public bool launchAd = false;
 	public bool displayBanner = false;
 	public AdPosition intendedAdPosition;
-	int launchAdValue = 0;
-	int pauseAdValue = 1;
-	int gameOverAdValue = 2;
-	int levelClearAdValue = 3;
-	int rewardVideoAdValue = 4;
+	const int launchAdValue = 0;
+	const int pauseAdValue = 1;
+	const int gameOverAdValue = 2;
+	const int levelClearAdValue = 3;
+	const int rewardVideoAdValue = 4;
 	int numberOfAds = 4;
 	
 	static InterstitialAd interstitial;
@@ -137,19 +137,19 @@ public class AdCallerScript : MonoBehaviour {
 		string placePref = null;
         switch (adPosition)
         {
-            case (0):
+            case launchAdValue:
 				placePref = "onLoad";
                 break;
-            case (1):
+            case pauseAdValue:
                 placePref = "onPause";
                 break;
-            case (2):
+            case gameOverAdValue:
                 placePref = "onGameOver";
                 break;
-            case (3):
+            case levelClearAdValue:
             	placePref = "onLevelClear";
                 break;
-            case (4):
+            case rewardVideoAdValue:
                 placePref = "onRewardVideo";
                 break;
             default:
