@@ -130,7 +130,7 @@ public class GamePlayScript : MonoBehaviour {
 	private bool alreadyPlayed;
 	public bool isLevelClear;
 	private float zoomvalue;
-	private Gun GEnable;
+	private Gun gun;
 	private int healthPackHealth=333;
 	private bool useHealthPack;
 	private bool displayHealth;
@@ -154,7 +154,7 @@ public class GamePlayScript : MonoBehaviour {
 
 
 
-		GEnable = (Gun)FindObjectOfType(typeof(Gun));
+		gun = (Gun)FindObjectOfType(typeof(Gun));
 		FirstPerson = GameObject.Find ("Player");
 		//Positioning the game objects along the screen
 		pauseStartWidthPosition = Screen.width * leftPositionOffset;
@@ -511,7 +511,7 @@ public class GamePlayScript : MonoBehaviour {
 			
 			if (GUI.Button (new Rect (quitYesTexWidthPos, quitYesTexHeightPos, quitYesTexWidth, quitYesTexHeight), string.Empty, pauseMenuSkin.customStyles [2])) {
 
-				PlayerPrefs.SetInt("AmmoPacks", PlayerPrefs.GetInt("AmmoPacks")+GEnable.Clip );
+				PlayerPrefs.SetInt("AmmoPacks", PlayerPrefs.GetInt("AmmoPacks")+gun.Clip );
 				Application.LoadLevel(0);
 			}
 			
@@ -530,7 +530,7 @@ public class GamePlayScript : MonoBehaviour {
 			}
 			GUI.DrawTexture (new Rect(pauseTexWidthPos, pauseTexHeightPos, pauseTexWidth, pauseTexHeight), MissionFail);
 			if (GUI.Button (new Rect (quitYesTexWidthPos, quitYesTexHeightPos, quitYesTexWidth, quitYesTexHeight), string.Empty, pauseMenuSkin.customStyles [2])) {
-				PlayerPrefs.SetInt("AmmoPacks", PlayerPrefs.GetInt("AmmoPacks")+GEnable.Clip );
+				PlayerPrefs.SetInt("AmmoPacks", PlayerPrefs.GetInt("AmmoPacks")+gun.Clip );
 
 				PlayerPrefs.SetInt("AdIndicator", PlayerPrefs.GetInt("AdIndicator") + 1);
 
@@ -539,7 +539,7 @@ public class GamePlayScript : MonoBehaviour {
 			}
 			
 			if (GUI.Button (new Rect (quitNoTexWidthPos, quitYesTexHeightPos, quitNoTexWidth, quitNoTexHeight), string.Empty, pauseMenuSkin.customStyles [3])) {
-				PlayerPrefs.SetInt("AmmoPacks", PlayerPrefs.GetInt("AmmoPacks")+GEnable.Clip );
+				PlayerPrefs.SetInt("AmmoPacks", PlayerPrefs.GetInt("AmmoPacks")+gun.Clip );
 				PlayerPrefs.SetInt("AdIndicator", PlayerPrefs.GetInt("AdIndicator") + 1);
 				Application.LoadLevel (0);
 				
@@ -580,7 +580,7 @@ public class GamePlayScript : MonoBehaviour {
 			if (GUI.Button (new Rect (quitYesTexWidthPos, quitYesTexHeightPos, quitYesTexWidth, quitYesTexHeight), string.Empty, pauseMenuSkin.customStyles [2])) {
 
 				PlayerPrefs.SetInt("AdIndicator", PlayerPrefs.GetInt("AdIndicator") + 1);
-				PlayerPrefs.SetInt("AmmoPacks", PlayerPrefs.GetInt("AmmoPacks")+GEnable.Clip );
+				PlayerPrefs.SetInt("AmmoPacks", PlayerPrefs.GetInt("AmmoPacks")+gun.Clip );
 				PlayerPrefs.SetInt("Cash", PlayerPrefs.GetInt("Cash") + 500);
 				PlayerPrefs.SetInt("TotalCash", PlayerPrefs.GetInt("TotalCash") + 500);
 				if (PlayerPrefs.GetInt("AdIndicator") % 2 == 0)
@@ -596,7 +596,7 @@ public class GamePlayScript : MonoBehaviour {
 				PlayerPrefs.SetInt("AdIndicator", PlayerPrefs.GetInt("AdIndicator") + 1);
 				PlayerPrefs.SetInt("Cash", PlayerPrefs.GetInt("Cash") + 500);
 				PlayerPrefs.SetInt("TotalCash", PlayerPrefs.GetInt("TotalCash") + 500);
-				PlayerPrefs.SetInt("AmmoPacks", PlayerPrefs.GetInt("AmmoPacks")+GEnable.Clip );
+				PlayerPrefs.SetInt("AmmoPacks", PlayerPrefs.GetInt("AmmoPacks")+gun.Clip );
 				if (PlayerPrefs.GetInt("AdIndicator") % 2 == 0)
 				{
 					PlayerPrefs.SetInt("Pause",1);
@@ -702,17 +702,17 @@ public class GamePlayScript : MonoBehaviour {
 			}
 			
 			// Slider for zoom effect
-			if(FirstPerson.activeInHierarchy && GEnable.Zooming)
+			if(FirstPerson.activeInHierarchy && gun.Zooming)
 			{
 				zoomvalue=GUI.VerticalSlider(new Rect(healthPackWidthPos+healthPackWidth*.25f,healthPackHeightPos+healthPackHeight*1.2f,(Screen.width*.05f), Screen.height*.4f), zoomvalue,10, 0);
 				if(zoomvalue>=7.5f)
-					GEnable.ZoomDeltaOverride(3);
+					gun.ZoomDeltaOverride(3);
 				else if(zoomvalue>=5)
-					GEnable.ZoomDeltaOverride(2);
+					gun.ZoomDeltaOverride(2);
 				else if(zoomvalue>=2.5f)
-					GEnable.ZoomDeltaOverride(1);
+					gun.ZoomDeltaOverride(1);
 				else 
-					GEnable.ZoomDeltaOverride(0);
+					gun.ZoomDeltaOverride(0);
 			}
 			
 			// Counting down and dispaly the objective time limit
@@ -720,16 +720,16 @@ public class GamePlayScript : MonoBehaviour {
 			GUI.Label (new Rect (TimerIndicatorWidthPos, TimerIndicatorHeightPos,1,1),timeString, pauseMenuSkin.customStyles [4]);
 			
 			//Display health bar
-			GUI.DrawTexture (new Rect(leftHealthBarOffset, topHealthBarOffset, healthDivider(PlayerHealth), healthBarHeight), playerHealthBar);
+			GUI.DrawTexture (new Rect(leftHealthBarOffset, topHealthBarOffset, healthBarWidthFor(PlayerHealth), healthBarHeight), playerHealthBar);
 			GUI.DrawTexture (new Rect(leftHealthBGOffset, pauseStartHeightPosition, healthBGWidth, healthBGHeight), playerHealthBackground);
 			
 			//Display extra bullet remained
 			GUI.DrawTexture (new Rect(reloadTexWidthPos, pauseStartHeightPosition , reloadTexWidth, reloadTexHeight), AmmoTex);
-			GUI.Label (new Rect (reloadTexWidthPos+reloadTexWidth*.25f, pauseStartHeightPosition+reloadTexHeight*.85f,1,1),GEnable.Clip.ToString()+" / "+PlayerPrefs.GetInt("AmmoPacks"), pauseMenuSkin.customStyles [4]);
+			GUI.Label (new Rect (reloadTexWidthPos+reloadTexWidth*.25f, pauseStartHeightPosition+reloadTexHeight*.85f,1,1),gun.Clip.ToString()+" / "+PlayerPrefs.GetInt("AmmoPacks"), pauseMenuSkin.customStyles [4]);
 		}
 		
 		// Blinking the alert icon when the player ran out of bullet 
-		if(GEnable.AmmoPack <= 0 && !isPause)
+		if(gun.AmmoPack <= 0 && !isPause)
 		{
 			if(blinking)
 			{
@@ -756,7 +756,7 @@ public class GamePlayScript : MonoBehaviour {
 	}
 	
 	// Width in pixels of the current health bar, scaled by the current health out of the max health
-	float healthDivider(int currentHealth)
+	float healthBarWidthFor(int currentHealth)
 	{
 		return (playerHealthBar.width * Screen.width * (currentHealth * 0.001f * healthBarWidthFactor));
 	}

@@ -92,8 +92,8 @@ private bool fire=true;
 	/// effect.
 	/// </summary>
 	private void Spark() {
-		GameObject MatebellshFlares = (GameObject)Instantiate(flame, flamePos.transform.position,flamePos.transform.rotation);
-		Destroy(MatebellshFlares, 0.09f);
+		GameObject flare = (GameObject)Instantiate(flame, flamePos.transform.position,flamePos.transform.rotation);
+		Destroy(flare, 0.09f);
 
 	}
 
