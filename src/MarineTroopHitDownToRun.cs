@@ -198,8 +198,8 @@ private bool fire=true;
 		            // stays upright.
 		            _me.rotation = Quaternion.Slerp(_me.rotation,	Quaternion.LookRotation(player.position - _me.position),	Time.deltaTime 	* 9.0f);      
          	        _me.eulerAngles = new Vector3(0, _me.eulerAngles.y, 0);                   
-                    Vector3 forward1 = _me.TransformDirection(0,0, localSpeed);
-					rigidbody.MovePosition(rigidbody.position + forward1 * Time.deltaTime);
+                    Vector3 forward = _me.TransformDirection(0,0, localSpeed);
+					rigidbody.MovePosition(rigidbody.position + forward * Time.deltaTime);
 			
 		                // Needs a StatusSniper on this object. While it reports a hit animation,
 		                // the attack clip isn't restarted, so the hit reaction stays visible.

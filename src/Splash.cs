@@ -3,7 +3,7 @@ using UnityEngine;
 public class splash : MonoBehaviour
 {
 		public Texture splashTexture;
-		int i;
+		int screenShotNumber;
 
 		void Start ()
 		{		
@@ -13,8 +13,8 @@ public class splash : MonoBehaviour
 		void Update ()
 		{		
 				if (Input.GetKeyDown (KeyCode.Z)) {
-						Application.CaptureScreenshot ("ScreenShot" + i + ".png", 2);
-						i++;
+						Application.CaptureScreenshot ("ScreenShot" + screenShotNumber + ".png", 2);
+						screenShotNumber++;
 				}
 		}
 
